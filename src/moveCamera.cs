@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class moveCamera : MonoBehaviour {
+	public Transform[] zooming_position;
+	public float speed = 1.5f;
+	private bool start_move;
+	private ScopeNew scopeNewPos;
+	private rotating rotatingGameobjectClass;
+	Transform target;
+	void OnEnable () {
+		transform.position = zooming_position [0].position;
+		rotatingGameobjectClass = GameObject.FindGameObjectWithTag ("weapon").GetComponent<rotating> ();
+	}
+
+	void Update () {
+		if (start_move) {
+			// Moves a fixed fraction of the remaining gap each frame: at speed 1.5 and 60 fps that
+			// is 2.5%, so the camera eases in and never lands exactly.
+			transform.position = Vector3.Lerp (transform.position, target.position, speed * Time.deltaTime);
+			float distance = Vector3.Distance (transform.position, target.transform.position);
+		}
+	}
+	/// <summary>
+	/// Index 1, 2 or 3 opens an upgrade view and stops the weapon turning; any other index returns
+	/// to the overview.
+	/// </summary>
+	public void new_target_is(int temp_num)
+	{
+
+		target = zooming_position [temp_num];
+		start_move = true;
+		if (temp_num == 1) {
+			rotatingGameobjectClass.isrotating = false;
+			GameObject.Find ("zoom").SendMessage ("zoom_pressed");
+		} else if (temp_num == 2) {
+			
+			rotatingGameobjectClass.isrotating = false;
+			GameObject.Find("stabilizer").SendMessage("stab_pressed");
+		} else if (temp_num == 3) {
+			rotatingGameobjectClass.isrotating = false;
+			GameObject.Find("Clip_size").SendMessage("clip_pressed");
+		} else {
+			GameObject.FindGameObjectWithTag ("upgrade_gun").GetComponent<buttons_on_off> ().all_active_btns ();
+			if (inventory.is_zoom) {
+				GameObject.Find("zoom").SendMessage("back_from_all");
+			} else if (inventory.is_stab) {
+				GameObject.Find("stabilizer").SendMessage("back_from_all");
+			}else if(inventory.is_clip){
+				GameObject.Find("Clip_size").SendMessage("back_from_all");
+			}
+			rotatingGameobjectClass.isrotating = true;
+		}
+	}
+}

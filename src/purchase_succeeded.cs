@@ -1,0 +1,79 @@
+using UnityEngine;
+
+public class purchase_succeeded : MonoBehaviour {
+
+	public static bool should_show_ads;
+	int scene_no;
+	void OnLevelWasLoaded(int level)
+	{
+		// Stays 0 until a level loads after this object exists, so set_coins_value treats that
+		// time as scene 0.
+		scene_no = level;
+	}
+	void Awake()
+	{
+		set_ads_playerprefs ();
+		check_should_show_ads ();
+	}
+	void Start() {
+	}
+
+	public void ads_purchased_CB() {
+
+	}
+	public void coins1PurchaseSuccessCb()
+	{
+
+	}
+	public void coins2PurchaseSuccessCb()
+	{
+
+	}
+	public void coins3PurchaseSuccessCb()
+	{
+
+	}
+	public void coins4PurchaseSuccessCb()
+	{	
+	
+	}
+
+	public void set_coins_value(int value)
+	{
+		int get_coins_value = PlayerPrefs.GetInt ("total_coins");
+		get_coins_value += value;
+		PlayerPrefs.SetInt ("total_coins", get_coins_value);
+		// Scene 0 tells the main camera, scene 1 the ingamegui object; other scenes only save the
+		// new total.
+		switch (scene_no) {
+		case 0:
+			if(Camera.main!=null){
+				Camera.main.SendMessage("coins_increased");
+			}else{
+				
+			}
+			break;
+		case 1:
+			if(GameObject.FindGameObjectWithTag("ingamegui")!=null){
+				GameObject scope_mode = GameObject.FindGameObjectWithTag("ingamegui");
+				scope_mode.SendMessage("coins_increased");
+			}
+			break;
+		}
+	}
+
+	public void set_ads_playerprefs()
+	{
+		if (!PlayerPrefs.HasKey ("ads_bought")) {
+			PlayerPrefs.SetInt("ads_bought",0);
+		}
+	}
+	public void check_should_show_ads()
+	{
+		if (PlayerPrefs.GetInt ("ads_bought") == 1) {
+			should_show_ads = false;
+		} else {
+			should_show_ads = true;
+		}
+	}
+}
