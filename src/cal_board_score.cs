@@ -3,7 +3,7 @@ using VoxelBusters.NativePlugins;
 
 /// <summary>
 /// Scores a hit by its distance from the center. The rings in distance_trans must be ordered from
-/// the outer ring at index 0 to the inner ring.
+/// the inner ring at index 0 to the outer ring.
 /// </summary>
 public class cal_board_score : MonoBehaviour {
 
@@ -38,9 +38,9 @@ public class cal_board_score : MonoBehaviour {
         float distance_to_center = Vector3.Distance(hit_position, center_trans.position);
 
 
-        // The loop walks from the innermost ring outward. The score 11 - index is overwritten by
-        // each larger ring that still contains the hit, and the loop stops at the first ring that
-        // does not. For example, with 10 rings, a hit inside ring 3 but not ring 4 scores 8. A
+        // The loop walks from the outermost ring inward. The score 11 - index is overwritten by
+        // each smaller ring that still contains the hit, and the loop stops at the first ring that
+        // does not. For example, with 10 rings, a hit inside ring 3 but not ring 2 scores 8. A
         // miss scores 0.
         for (; var_len >= 0; var_len--) {
             if (distance_to_center <= distances[var_len]) {

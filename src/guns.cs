@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The weapon number of a weapon card.
+/// </summary>
+public class guns : MonoBehaviour {
+	public int this_weapon_no;
+}
