@@ -25,6 +25,7 @@ namespace UnityEngine {
 		static readonly Dictionary<int, string> sceneNames = new Dictionary<int, string>();
 		static readonly Dictionary<int, Action> sceneBuilders = new Dictionary<int, Action>();
 		internal static int currentScene = -1;
+		public static int currentSceneIndex { get { return currentScene; } }
 		internal static int pendingScene = -1;
 		internal static readonly List<AsyncOperation> asyncLoads = new List<AsyncOperation>();
 
@@ -148,6 +149,9 @@ namespace UnityEngine {
 			}
 			if (pendingScene >= 0) { int s = pendingScene; pendingScene = -1; LoadScene(s); }
 		}
+
+		// Calls a component's method by name as a wired button or SendMessage would.
+		public static bool Call(Component c, string method, object arg = null) { return c is Behaviour b && b.Call(method, arg); }
 
 		// Reflection helpers shared by SendMessage, Invoke and the life cycle.
 		static readonly Dictionary<(Type, string), MethodInfo[]> methodCache = new Dictionary<(Type, string), MethodInfo[]>();

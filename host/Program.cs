@@ -1,0 +1,105 @@
+// The start: does the engine's part. Registers the two scenes, loads the main menu, drives
+// frames and takes typed commands.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Host {
+	static int shown;
+
+	// Starts the game at a scene; prefs is the PlayerPrefs file (a setting: GAME_PREFS).
+	public static void Start(string prefs = null, int scene = 0) {
+		Engine.Reset();
+		if (prefs != null) PlayerPrefs.path = prefs;
+		Engine.RegisterScene(0, "main_menu", MainMenuScene.Build);
+		Engine.RegisterScene(1, "1", GameScene.Build);
+		Engine.LoadScene(scene);
+		Engine.Step();
+		shown = 0;
+	}
+
+	public static string Run(string line) {
+		var parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (parts.Length == 0) return "";
+		var sb = new StringBuilder();
+		switch (parts[0]) {
+			case "send": {
+				if (parts.Length < 3) return "usage: send <object> <method> [arg]";
+				var go = Build.Find(parts[1]);
+				if (go == null) return "no object " + parts[1];
+				object arg = parts.Length > 3 ? Arg(string.Join(" ", parts.Skip(3))) : null;
+				if (arg is GameObject pressed && UnityEngine.EventSystems.EventSystem.current != null) UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject = pressed;
+				go.SendMessage(parts[2], arg);
+				Engine.Step();
+				break;
+			}
+			case "press": {
+				if (parts.Length < 2) return "usage: press <button>";
+				var go = Build.Find(string.Join(" ", parts.Skip(1)));
+				var b = go != null ? go.GetComponent<UnityEngine.UI.Button>() : null;
+				if (b == null || !go.activeInHierarchy || !b.interactable) return "no visible button " + parts[1];
+				if (UnityEngine.EventSystems.EventSystem.current != null) UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject = go;
+				b.onClick.Invoke();
+				Engine.Step();
+				break;
+			}
+			case "tick":
+				Engine.Tick(parts.Length > 1 ? float.Parse(parts[1], CultureInfo.InvariantCulture) : Engine.frameTime);
+				break;
+			case "drag": {
+				var d = new Vector2(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture));
+				Input.AddTouch(new Touch { phase = TouchPhase.Moved, position = new Vector2(Screen.width / 2f, Screen.height / 2f), deltaPosition = d });
+				Engine.Step();
+				break;
+			}
+			case "show":
+				sb.Append(Show());
+				break;
+			case "quit":
+				Application.Quit();
+				break;
+			default:
+				return "commands: send <object> <method> [arg] | press <button> | tick <seconds> | drag <dx> <dy> | show | quit";
+		}
+		for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
+		return sb.ToString().TrimEnd();
+	}
+
+	// A number, true/false, an object's name, or text.
+	static object Arg(string s) {
+		if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) return i;
+		if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) return f;
+		if (bool.TryParse(s, out var b)) return b;
+		var go = Build.Find(s);
+		return go != null ? (object)go : s;
+	}
+
+	// What a player sees: the scene, the shown panels and texts, the time and the prefs kept.
+	public static string Show() {
+		var sb = new StringBuilder();
+		sb.AppendLine("scene: " + Engine.SceneName(Engine.currentSceneIndex) + "  time: " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "  timeScale: " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+		var panels = Engine.objects.Where(g => g.activeInHierarchy && g.transform.parent != null && g.transform.parent.parent == null && g.transform.childCount > 0).Select(g => Build.Path(g));
+		sb.AppendLine("shown: " + string.Join(", ", panels));
+		foreach (var t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+			sb.AppendLine("  " + Build.Path(t.gameObject) + ": " + t.text);
+		foreach (var b in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>())
+			sb.AppendLine("  [" + Build.Path(b.gameObject) + "]");
+		return sb.ToString();
+	}
+}
+
+public static class Program {
+	public static void Main(string[] args) {
+		Console.OutputEncoding = Encoding.UTF8;
+		Host.Start();
+		Console.WriteLine(Host.Run("show"));
+		Console.WriteLine("commands: send <object> <method> [arg] | press <button> | tick <seconds> | drag <dx> <dy> | show | quit");
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null) {
+			Console.WriteLine(Host.Run(line));
+		}
+	}
+}
