@@ -30,7 +30,7 @@ namespace UnityEngine {
 		internal static readonly List<AsyncOperation> asyncLoads = new List<AsyncOperation>();
 
 		public static void Record(List<string> list, string what) {
-			list.Add(what);
+			if (list != records) list.Add(what);
 			records.Add(what);
 			if (output != null) output(what);
 		}
