@@ -3,16 +3,23 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Host {
 	static int shown;
+	static System.Collections.Generic.Dictionary<FieldInfo, object> statics;
 
 	// Starts the game at a scene; prefs is the PlayerPrefs file (a setting: GAME_PREFS).
+	// A start is a new process: the scripts' static fields go back to their first values.
 	public static void Start(string prefs = null, int scene = 0) {
 		Engine.Reset();
+		if (statics == null) statics = typeof(main_menu_1).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+			.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			.Where(f => !f.IsInitOnly && !f.IsLiteral).ToDictionary(f => f, f => f.GetValue(null));
+		foreach (var kv in statics) kv.Key.SetValue(null, kv.Value);
 		if (prefs != null) PlayerPrefs.path = prefs;
 		Engine.RegisterScene(0, "main_menu", MainMenuScene.Build);
 		Engine.RegisterScene(1, "1", GameScene.Build);
