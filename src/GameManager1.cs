@@ -12,6 +12,8 @@ public class GameManager1 : MonoBehaviour {
 	void Awake () {
 		isMusicMute = PlayerPrefs.GetString ("Music") == "yes";
 		isSoundMute = PlayerPrefs.GetString ("Audio") == "yes";
+		// Applied at once too, so muted music is silent from its first frame.
+		Update ();
 	}
 
 	void Update () {

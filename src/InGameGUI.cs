@@ -276,9 +276,9 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			string temp_str = Mathf.Floor(time / 60).ToString("00")  + ":" + (time % 60).ToString("00");
 			battle_time_text.text = temp_str;
 		} else {
-			// In the single-player mode a timeout is a loss. The text turns red from 10 s down; in
-			// a battle it turns red from 3 s.
-			if (time <= 0f) {
+			// In the single-player mode a timeout is a loss, at or below 0.1 s where time_controller
+			// stops. The text turns red from 10 s down; in a battle it turns red from 3 s.
+			if (time <= 0.1f) {
 				GameObject.FindGameObjectWithTag ("player_switcher").GetComponent<player_switcher> ().switch_to_3rd_person ();
 				manager_script.game_lost_called ();
 			}

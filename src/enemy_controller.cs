@@ -78,9 +78,11 @@ public class enemy_controller : MonoBehaviour {
         is_running = true;
 
         // Paratroopers keep the landing point set in Awake. Other soldiers do not use
-        // target_point.
+        // target_point; they walk to their destination and shoot from there.
+        agent = GetComponent<NavMeshAgent>();
         if (!is_paratrooper) {
             target_point = Vector3.zero;
+            agent.SetDestination(dest_script.dest_pos[my_pos_id].position);
         }
 
         // Index 7 is the spawn animation. The animations array must hold at least 8 entries, since
@@ -160,6 +162,9 @@ public class enemy_controller : MonoBehaviour {
                             parachute_obj.SetActive(false);
                         }
                     }
+                }
+                else if (agent.remainingDistance <= agent.stoppingDistance) {
+                    start_shooting();
                 }
             }//final counter if 
 

@@ -67,6 +67,9 @@ public class enemy_spawner : MonoBehaviour {
         start_positions_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
         max_start_pos = start_positions_script.array_enemy_pos.Length;
         current_wave = 0;
+        // Waves and the soldiers per wave are set per level in the inspector.
+        max_waves = number_of_waves[level_no];
+        max_of_wave = max_number_of_waves[level_no];
     }
 	
 	// Update is called once per frame

@@ -108,8 +108,9 @@ public class golden_effect_controller : MonoBehaviour
             bullet_damage_value = bullet_manager.Instance.bullet_damage_capacity;
             final_gb.SendMessage("bullet_hit_score", final_score_to_add);
         }
-        // Normal time is restored before this object is destroyed.
+        // Normal time is restored before this object is destroyed, and the flight is over.
         Time.timeScale = 1f;
+        is_golden_bullet = false;
         gameObject.SendMessage("play_hit_sound");
         GameObject bullet_hole = Instantiate(bullet_hole_obj, final_target, Quaternion.identity) as GameObject;
         // Parented so the hole follows the target. Its rotation is then set relative to the

@@ -19,23 +19,37 @@ public class purchase_succeeded : MonoBehaviour {
 	}
 
 	public void ads_purchased_CB() {
-
+		PlayerPrefs.SetInt ("ads_bought", 1);
+		check_should_show_ads ();
+		PlayerPrefs.SetInt ("ads_removed", 1);
+		ads_calling.ads_removed = true;
+		foreach (can_enable ad_button in FindObjectsOfType<can_enable> ()) {
+			ad_button.disable_obj ();
+		}
 	}
 	public void coins1PurchaseSuccessCb()
 	{
-
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (1));
 	}
 	public void coins2PurchaseSuccessCb()
 	{
-
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (2));
 	}
 	public void coins3PurchaseSuccessCb()
 	{
-
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (3));
 	}
 	public void coins4PurchaseSuccessCb()
 	{	
-	
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (4));
+	}
+	public void coins5PurchaseSuccessCb()
+	{
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (5));
+	}
+	public void coins6PurchaseSuccessCb()
+	{
+		set_coins_value (GetComponent<ads_calling> ().pack_coins (6));
 	}
 
 	public void set_coins_value(int value)

@@ -84,6 +84,29 @@ public class show_values : MonoBehaviour {
     }
 
     /// <summary>
+    /// Shows the saved coin total again wherever it is shown: these labels and the weapon
+    /// selection and upgrade panels.
+    /// </summary>
+    public static void show_all_coins()
+    {
+        foreach (show_values label in FindObjectsOfType<show_values>())
+        {
+            if (label.type == value_type.coins)
+            {
+                label.show();
+            }
+        }
+        foreach (weapon_selection panel in FindObjectsOfType<weapon_selection>())
+        {
+            panel.show_total_coins();
+        }
+        foreach (weapons_upgrade panel in FindObjectsOfType<weapons_upgrade>())
+        {
+            panel.show_total_coins();
+        }
+    }
+
+    /// <summary>
     /// Adds up the star digits for the first levels_count levels of all three missions.
     /// </summary>
     public void cal_stars()

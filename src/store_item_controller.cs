@@ -76,6 +76,7 @@ public class store_item_controller : MonoBehaviour
         {
             guided_golden_shot tempScript = FindObjectOfType(typeof(guided_golden_shot)) as guided_golden_shot;
             tempScript.play_golden_shot();
+            Instantiate(jet);
             consume_air_strike();
         }        
     }

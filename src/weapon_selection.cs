@@ -189,7 +189,7 @@ public class weapon_selection : MonoBehaviour {
 		// never saved.
 		game_data.Instance.ist_clip_size = PlayerPrefs.GetInt ("weapon_" + current_weapon.ToString() + "_clipsize");
 		
-		game_data.Instance.ist_damage = PlayerPrefs.GetInt ("weapon_" + current_weapon.ToString() + "_damage");
+		game_data.Instance.ist_damage = PlayerPrefs.GetInt ("weapon_" + current_weapon.ToString() + "_stabilizer");
 		
 		game_data.Instance.zoom = PlayerPrefs.GetInt ("weapon_" + current_weapon.ToString() + "_zoom");
 

@@ -36,7 +36,7 @@ namespace UnityEngine {
 		}
 
 		public static void Reset() {
-			foreach (var go in objects.ToList()) go.destroyed = true;
+			foreach (var go in objects.ToList()) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			records.Clear(); sounds.Clear(); urls.Clear(); logs.Clear();
 			sceneNames.Clear(); sceneBuilders.Clear();
@@ -113,12 +113,15 @@ namespace UnityEngine {
 			}
 		}
 
+		// Script execution order (the project's settings): lower runs first, 0 by default.
+		public static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
+
 		internal static List<Behaviour> ActiveBehaviours() {
 			var res = new List<Behaviour>();
 			foreach (var go in objects.ToList())
 				if (!go.destroyed && go.activeInHierarchy)
 					foreach (var c in go.components) if (c is Behaviour b) res.Add(b);
-			return res;
+			return executionOrder.Count == 0 ? res : res.OrderBy(b => executionOrder.TryGetValue(b.GetType(), out var o) ? o : 0).ToList();
 		}
 
 		static void RunInvokes() {

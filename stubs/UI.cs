@@ -169,7 +169,14 @@ namespace UnityEngine.UI {
 			if (captionImage != null) captionImage.sprite = o != null ? o.image : null;
 		}
 	}
-	public class InputField : Selectable { public string text = ""; public int characterLimit; }
+	public class InputField : Selectable {
+		public class SubmitEvent : UnityEvent<string> { }
+		public class OnChangeEvent : UnityEvent<string> { }
+		public string text = "";
+		public int characterLimit;
+		public SubmitEvent onEndEdit = new SubmitEvent();
+		public OnChangeEvent onValueChanged = new OnChangeEvent();
+	}
 	public class CanvasScaler : UnityEngine.EventSystems.UIBehaviour { }
 	public class GraphicRaycaster : UnityEngine.EventSystems.UIBehaviour { }
 	public class LayoutGroup : UnityEngine.EventSystems.UIBehaviour { }
