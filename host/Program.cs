@@ -62,6 +62,22 @@ public static class Host {
 				Engine.Step();
 				break;
 			}
+			case "set": {
+				// A slider, dropdown or text field set as a user does; its wired events run.
+				if (parts.Length < 3) return "usage: set <slider|dropdown|input> <value>";
+				var go = Build.Find(parts[1]);
+				var v = string.Join(" ", parts.Skip(2));
+				if (go != null && go.GetComponent<Slider>() != null) go.GetComponent<Slider>().value = float.Parse(v, CultureInfo.InvariantCulture);
+				else if (go != null && go.GetComponent<Dropdown>() != null) go.GetComponent<Dropdown>().value = int.Parse(v);
+				else if (go != null && go.GetComponent<InputField>() != null) { go.GetComponent<InputField>().text = v; go.GetComponent<InputField>().onEndEdit.Invoke(v); }
+				else return "no slider, dropdown or input " + parts[1];
+				Engine.Step();
+				break;
+			}
+			case "net":
+				Application.internetReachability = parts.Length > 1 && parts[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+				sb.AppendLine("network " + Application.internetReachability);
+				break;
 			case "show":
 				sb.Append(Show());
 				break;
@@ -69,7 +85,7 @@ public static class Host {
 				Application.Quit();
 				break;
 			default:
-				return "commands: send <object> <method> [arg] | press <button> | tick <seconds> | drag <dx> <dy> | show | quit";
+				return "commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit";
 		}
 		for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
 		return sb.ToString().TrimEnd();
@@ -101,9 +117,9 @@ public static class Host {
 public static class Program {
 	public static void Main(string[] args) {
 		Console.OutputEncoding = Encoding.UTF8;
-		Host.Start();
+		Host.Start(null, args.Length > 0 && args[0] == "1" ? 1 : 0);
 		Console.WriteLine(Host.Run("show"));
-		Console.WriteLine("commands: send <object> <method> [arg] | press <button> | tick <seconds> | drag <dx> <dy> | show | quit");
+		Console.WriteLine("commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit");
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) {
 			Console.WriteLine(Host.Run(line));
