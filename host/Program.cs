@@ -28,7 +28,19 @@ public static class Host {
 		shown = 0;
 	}
 
+	// As the engine does, a script's exception is logged and the game goes on.
 	public static string Run(string line) {
+		try { return Command(line); }
+		catch (Exception e) {
+			if (e is System.Reflection.TargetInvocationException && e.InnerException != null) e = e.InnerException;
+			Debug.LogError(e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n')[0].Trim());
+			var sb = new StringBuilder();
+			for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
+			return sb.ToString().TrimEnd();
+		}
+	}
+
+	static string Command(string line) {
 		var parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (parts.Length == 0) return "";
 		var sb = new StringBuilder();
@@ -117,7 +129,9 @@ public static class Host {
 public static class Program {
 	public static void Main(string[] args) {
 		Console.OutputEncoding = Encoding.UTF8;
-		Host.Start(null, args.Length > 0 && args[0] == "1" ? 1 : 0);
+		Host.Start();
+		// `1`: on to the game scene after the launch's first frame at the menu, which seeds the saved progress.
+		if (args.Length > 0 && args[0] == "1") { Engine.LoadScene(1); Engine.Step(); }
 		Console.WriteLine(Host.Run("show"));
 		Console.WriteLine("commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit");
 		string line;

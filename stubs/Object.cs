@@ -100,7 +100,7 @@ namespace UnityEngine {
 				bool engineType = x.Assembly == typeof(Object).Assembly;
 				foreach (var f in x.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.IsInitOnly) continue;
-					if (engineType || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), true)) list.Add(f);
+					if (engineType || (f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined(typeof(SerializeField), true)) list.Add(f);
 				}
 			}
 			return fieldCache[t] = list.ToArray();
@@ -126,7 +126,6 @@ namespace UnityEngine {
 	public sealed class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
-		internal bool awakened;
 		internal bool dontDestroy;
 		internal bool isAsset;
 		public string tag = "Untagged";
