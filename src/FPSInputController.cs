@@ -15,6 +15,8 @@ public class FPSInputController : MonoBehaviour {
 	bool held;
 
 	void Start () {
+		// Static, so a flight cut short by a scene load would otherwise carry into this scene.
+		golden_effect_controller.is_golden_bullet = false;
 		gui_script = GameObject.FindGameObjectWithTag ("ingamegui").GetComponent<InGameGUI> ();
 		weapon_controller = GameObject.FindGameObjectWithTag ("weapon_controller").GetComponent<WeaponController> ();
 	}

@@ -197,6 +197,7 @@ public class game_starter : MonoBehaviour
 
             // Counts one round per battle start.
             InGameGUI.remain_round++;
+            StartCoroutine(gui_script.permit_to_fire());
 
             ai_manager_script.start_your_behaviour();
         }
