@@ -277,7 +277,7 @@ public static class GameScene {
 		B.Button("home", battleEnd, gui, "home_btn_pressed");
 
 		// Managers.
-		B.Add<guided_golden_shot_AI>(B.Obj("AI_Manager", null, "AI_Manager"), a => a.time_controller = clockGo);
+		B.Add<guided_golden_shot_AI>(B.Obj("AI_Manager", null, "AI_Manager"), a => { a.time_controller = clockGo; a.objs_to_disable = new[] { clockGo, gui.shoot_btn }; });
 		B.Add<guided_golden_shot>(B.Obj("guided_golden_shot"));
 		B.Add<store_item_controller>(B.Obj("store_item_controller", null, "store_item_controller"), s => s.jet = jet);
 		B.Add<tut_manager>(B.Obj("tut_manager", null, "tut_manager"), t => t.enemy_hint_obj = hint);
