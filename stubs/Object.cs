@@ -114,7 +114,7 @@ namespace UnityEngine {
 			foreach (var go in Engine.objects.ToList()) {
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
-				foreach (var c in go.components) if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+				foreach (var c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
 			}
 			var arr = Array.CreateInstance(type, found.Count);
 			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);

@@ -70,7 +70,7 @@ public class GameSceneTests : IDisposable {
 		Assert.True(Shown("swipe"));
 		Press("tut_swipe", "tut_zoom", "tut_zooming", "tut_aim", "tut_shoot");
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorial"));
-		Assert.False(new[] { "swipe", "zoom_step", "zooming_step", "aim", "shoot_step" }.Any(Shown));
+		Assert.DoesNotContain(new[] { "swipe", "zoom_step", "zooming_step", "aim", "shoot_step" }, n => Shown(n));
 	}
 
 	[Fact]
