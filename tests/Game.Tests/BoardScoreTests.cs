@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,29 +8,21 @@ using Xunit;
 public class BoardScoreTests {
 	[Fact]
 	public void A_hit_scores_by_ring_from_the_innermost() {
-		Engine.Reset();
-		Engine.BeginBuild();
-		var board = new GameObject("board");
-		board.transform.position = new Vector3(0, 0, 50);
-		var center = new GameObject("center").transform;
-		center.SetParent(board.transform, false);
-		var scorer = board.AddComponent<cal_board_score>();
-		scorer.center_trans = center;
-		scorer.distance_trans = new Transform[3];
-		for (int i = 0; i < 3; i++) {
-			var ring = new GameObject("ring" + i).transform;
-			ring.SetParent(board.transform, false);
-			ring.localPosition = new Vector3(i + 1, 0, 0);
-			scorer.distance_trans[i] = ring;
-		}
-		var target = board.AddComponent<target_controller>();
-		Engine.EndBuild();
-		Engine.Step();
+		var prefs = Path.Combine(Path.GetTempPath(), "board-" + Guid.NewGuid().ToString("N") + ".prefs");
+		Host.Start(prefs, 1);
+		var board = GameObject.FindGameObjectWithTag("shooting_target");
+		var rings = board.GetComponent<cal_board_score>();
+		var target = board.GetComponent<target_controller>();
+		var center = rings.center_trans.position;
+		Assert.Equal("head", rings.center_trans.gameObject.tag);
 
-		Assert.Equal(11, target.bullet_hit_at(new Vector3(0.5f, 0, 50)));
-		Assert.Equal(10, target.bullet_hit_at(new Vector3(0, 1.5f, 50)));
-		Assert.Equal(9, target.bullet_hit_at(new Vector3(-2.5f, 0, 50)));
-		Assert.Equal(0, target.bullet_hit_at(new Vector3(3.5f, 0, 50)));
-		Assert.Equal("head", center.gameObject.tag);
+		// Just inside ring i (innermost at 0) scores 11 - i; outside every ring scores 0.
+		float inner = 0f;
+		for (int i = 0; i < rings.distances.Length; i++) {
+			Assert.Equal(11 - i, target.bullet_hit_at(center + board.transform.up * (inner + rings.distances[i]) / 2f));
+			inner = rings.distances[i];
+		}
+		Assert.Equal(0, target.bullet_hit_at(center + board.transform.right * (inner + 0.5f)));
+		File.Delete(prefs);
 	}
 }
