@@ -276,6 +276,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			string temp_str = Mathf.Floor(time / 60).ToString("00")  + ":" + (time % 60).ToString("00");
 			battle_time_text.text = temp_str;
 		} else {
+			time_remain = time;
 			// In the single-player mode a timeout is a loss, at or below 0.1 s where time_controller
 			// stops. The text turns red from 10 s down; in a battle it turns red from 3 s.
 			if (time <= 0.1f) {
@@ -346,6 +347,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 					StartCoroutine(bullet_add_anim(2));
 				}
 				add_bullets = add_bullets + 3;
+				time_controller.time_left += 5;
 				if(time_add_text_obj != null)
 				{
 					time_add_text_obj.SetActive (true);
@@ -358,6 +360,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 				{
 					StartCoroutine(bullet_add_anim(1));
 				}	
+				time_controller.time_left += 3;
 				if(time_add_text_obj != null)
 				{
 					time_add_text_obj.SetActive (true);
@@ -367,6 +370,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			}
 			else if(score_to_add >= 9)
 			{
+				time_controller.time_left += 3;
 				if(time_add_text_obj != null)
 				{
 					time_add_text_obj.SetActive (true);

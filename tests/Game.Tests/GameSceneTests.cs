@@ -100,6 +100,8 @@ public class GameSceneTests : IDisposable {
 		Assert.Equal(ring + "/18", TextOf("score"));
 		Assert.Equal("3", TextOf("bullets"));
 		Assert.Equal(ring >= 11 ? "3" : ring >= 10 ? "2" : ring >= 9 ? "1" : "0", TextOf("bonus_bullets"));
+		float bonus = ring >= 11 ? 5 : ring >= 9 ? 3 : 0;
+		Assert.InRange(time_controller.time_left, clock + bonus - 1f, clock + bonus);
 
 		// A shot that misses every board costs a bullet and scores nothing.
 		Aim(board.transform.position + new Vector3(0, 20, 0));
