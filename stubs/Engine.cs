@@ -14,9 +14,7 @@ namespace UnityEngine {
 		public static readonly List<string> urls = new List<string>();
 		public static readonly List<string> logs = new List<string>();
 		public static bool quit;
-		public static int frame;
 		public const float frameTime = 1f / 60f;
-		public static Action<string> output;
 		internal static int loading;
 		internal static readonly List<GameObject> pendingAwake = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -32,7 +30,6 @@ namespace UnityEngine {
 		public static void Record(List<string> list, string what) {
 			if (list != records) list.Add(what);
 			records.Add(what);
-			if (output != null) output(what);
 		}
 
 		public static void Reset() {
@@ -40,14 +37,12 @@ namespace UnityEngine {
 			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			records.Clear(); sounds.Clear(); urls.Clear(); logs.Clear();
 			sceneNames.Clear(); sceneBuilders.Clear();
-			currentScene = -1; pendingScene = -1; asyncLoads.Clear(); loading = 0; quit = false; frame = 0;
+			currentScene = -1; pendingScene = -1; asyncLoads.Clear(); loading = 0; quit = false;
 			Time.Reset(); Input.touchList.Clear(); Physics.inside.Clear();
-			Camera.main_cache = null; EventSystem_Reset();
+			UnityEngine.EventSystems.EventSystem.current = null;
 			AudioListener.volume = 1f; AudioListener.pause = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		}
-
-		static void EventSystem_Reset() { UnityEngine.EventSystems.EventSystem.current = null; }
 
 		public static void RegisterScene(int index, string name, Action build) {
 			sceneNames[index] = name; sceneBuilders[index] = build;
@@ -75,7 +70,6 @@ namespace UnityEngine {
 			invokes.RemoveAll(c => c.owner == null || c.owner.gameObject.destroyed);
 			destroys.Clear();
 			Physics.inside.Clear();
-			Camera.main_cache = null;
 			currentScene = index;
 			BeginBuild();
 			sceneBuilders[index]();
@@ -91,7 +85,6 @@ namespace UnityEngine {
 		}
 
 		public static void Step() {
-			frame++;
 			Time.Advance(frameTime);
 			var comps = ActiveBehaviours();
 			foreach (var b in comps) if (b.enabled && !b.started && b.gameObject.activeInHierarchy && !b.destroyedFlag) { b.started = true; b.Call("Start"); }
@@ -129,7 +122,7 @@ namespace UnityEngine {
 				if (!invokes.Contains(inv)) continue;
 				if (inv.owner == null || inv.owner.destroyedFlag) { invokes.Remove(inv); continue; }
 				if (Time.time + 1e-5f < inv.at) continue;
-				if (inv.repeat > 0) inv.at += inv.repeat; else invokes.Remove(inv);
+				invokes.Remove(inv);
 				inv.owner.Call(inv.method);
 			}
 		}
@@ -168,29 +161,18 @@ namespace UnityEngine {
 	}
 
 	internal class InvokeCall {
-		public MonoBehaviour owner; public string method; public float at; public float repeat;
+		public MonoBehaviour owner; public string method; public float at;
 	}
 
 	public class YieldInstruction { }
-	public class CustomYieldInstruction : IEnumerator {
-		public virtual bool keepWaiting { get { return false; } }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitUntil : YieldInstruction { internal Func<bool> f; public WaitUntil(Func<bool> f) { this.f = f; } }
-	public sealed class WaitWhile : YieldInstruction { internal Func<bool> f; public WaitWhile(Func<bool> f) { this.f = f; } }
 
 	public sealed class Coroutine : YieldInstruction {
 		internal MonoBehaviour owner;
 		internal string methodName;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object waiting;
-		float waitUntil, waitUntilReal;
+		float waitUntil;
 		internal bool done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string name) {
@@ -202,11 +184,8 @@ namespace UnityEngine {
 		internal bool Ready() {
 			if (waiting == null) return true;
 			if (waiting is WaitForSeconds) return Time.time + 1e-5f >= waitUntil;
-			if (waiting is WaitForSecondsRealtime) return Time.realtimeSinceStartup + 1e-5f >= waitUntilReal;
 			if (waiting is Coroutine c) return c.done;
 			if (waiting is AsyncOperation op) return op.isDone;
-			if (waiting is WaitUntil wu) return wu.f();
-			if (waiting is WaitWhile ww) return !ww.f();
 			return true;
 		}
 
@@ -220,11 +199,9 @@ namespace UnityEngine {
 				if (done) return;
 				if (!more) { stack.Pop(); continue; }
 				var cur = top.Current;
-				if (cur is IEnumerator inner && !(cur is CustomYieldInstruction)) { stack.Push(inner); continue; }
-				if (cur is CustomYieldInstruction cy) { var f = cy; waiting = new WaitWhile(() => f.keepWaiting); return; }
+				if (cur is IEnumerator inner) { stack.Push(inner); continue; }
 				waiting = cur;
 				if (cur is WaitForSeconds ws) waitUntil = Time.time + ws.seconds;
-				if (cur is WaitForSecondsRealtime wr) waitUntilReal = Time.realtimeSinceStartup + wr.seconds;
 				return;
 			}
 			done = true;
@@ -243,34 +220,24 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time;
 		public static float deltaTime;
-		public static float unscaledDeltaTime;
-		public static float unscaledTime;
-		public static float realtimeSinceStartup;
-		public static float timeSinceLevelLoad;
 		public static float timeScale = 1f;
-		public static float fixedDeltaTime = Engine.frameTime;
 		public static int frameCount;
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float fixedTime { get { return time; } }
 		internal static void Advance(float dt) {
-			deltaTime = dt * timeScale; unscaledDeltaTime = dt;
-			time += deltaTime; unscaledTime += dt; realtimeSinceStartup += dt; timeSinceLevelLoad += deltaTime;
-			fixedDeltaTime = dt * timeScale; frameCount++;
+			deltaTime = dt * timeScale;
+			time += deltaTime; frameCount++;
 		}
-		internal static void Reset() { time = deltaTime = unscaledDeltaTime = unscaledTime = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1f; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = 0; timeScale = 1f; frameCount = 0; }
 	}
 
 	public static class Debug {
 		public static void Log(object message) { Engine.Record(Engine.logs, "log: " + message); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Engine.Record(Engine.logs, "warning: " + message); }
 		public static void LogError(object message) { Engine.Record(Engine.logs, "error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void Break() { }
 	}
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor, WebGLPlayer }
@@ -279,13 +246,9 @@ namespace UnityEngine {
 	public static class Application {
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static int targetFrameRate = 60;
 		public static bool isPlaying = true;
-		public static bool isEditor { get { return false; } }
 		public static string version = "1.0";
-		public static string persistentDataPath = System.IO.Path.GetTempPath();
 		public static int loadedLevel { get { return Engine.currentScene; } }
-		public static string loadedLevelName { get { return Engine.SceneName(Engine.currentScene); } }
 		public static void OpenURL(string url) { Engine.Record(Engine.urls, "url: " + url); }
 		public static void Quit() { Engine.quit = true; Engine.Record(Engine.records, "application quit"); }
 		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
@@ -301,17 +264,13 @@ namespace UnityEngine {
 		public static int height = 720;
 		public static int sleepTimeout;
 		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-		public static float dpi = 320;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch {
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
-		public float deltaTime;
 	}
 
 	// Touches are injected by the host; each lasts one frame.
@@ -320,18 +279,9 @@ namespace UnityEngine {
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
-		public static bool multiTouchEnabled = true;
-		public static Vector3 mousePosition;
-		public static bool GetMouseButton(int b) { return false; }
-		public static bool GetMouseButtonDown(int b) { return false; }
-		public static bool GetMouseButtonUp(int b) { return false; }
-		public static bool GetKeyDown(KeyCode k) { return false; }
-		public static bool GetKey(KeyCode k) { return false; }
-		public static float GetAxis(string name) { return 0f; }
 		public static void AddTouch(Touch t) { touchList.Add(t); }
 		internal static void EndFrame() { touchList.Clear(); }
 	}
-	public enum KeyCode { None, Escape, Space, Return, Mouse0 }
 
 	public static class PlayerPrefs {
 		// Kept in a file so a second start sees what the first saved.
@@ -354,7 +304,6 @@ namespace UnityEngine {
 		}
 		static void Set(string key, string v) { Data()[key] = v; Save(); }
 		public static bool HasKey(string key) { return Data().ContainsKey(key); }
-		public static void DeleteKey(string key) { Data().Remove(key); Save(); }
 		public static void DeleteAll() { Data().Clear(); Save(); }
 		public static void SetInt(string key, int v) { Set(key, "i" + v); }
 		public static void SetFloat(string key, float v) { Set(key, "f" + v.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
@@ -379,7 +328,6 @@ namespace UnityEngine.SceneManagement {
 		public int buildIndex;
 		public string name;
 	}
-	public enum LoadSceneMode { Single, Additive }
 	public static class SceneManager {
 		public static Scene GetActiveScene() { return new Scene { buildIndex = Engine.currentScene, name = Engine.SceneName(Engine.currentScene) }; }
 		public static void LoadScene(int index) { Engine.RequestLoad(index); }

@@ -9,11 +9,9 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None, HideInHierarchy, DontSave = 52, HideAndDontSave = 61 }
 
 	public class Object {
 		public string name = "";
-		public HideFlags hideFlags;
 		internal bool destroyed;
 
 		static bool IsNull(Object o) { return o is null || o.destroyed; }
@@ -27,14 +25,12 @@ namespace UnityEngine {
 		public override bool Equals(object o) { return o is Object other ? this == other : (o == null && IsNull(this)); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-		public int GetInstanceID() { return base.GetHashCode(); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) {
 			if (IsNull(obj)) return;
 			Engine.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
 		}
-		public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
 		internal static void DestroyNow(Object obj) {
 			if (IsNull(obj)) return;
 			if (obj is GameObject go) go.DestroyTree();
@@ -159,8 +155,6 @@ namespace UnityEngine {
 				return p == null || p.gameObject.activeInHierarchy;
 			}
 		}
-		public bool isStatic;
-		public UnityEngine.SceneManagement.Scene scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene(); } }
 
 		// Marks a built object as an asset (prefab): outside the scene, no life cycle.
 		public void MakeAsset() { foreach (var t in transform.SelfAndDescendants()) t.gameObject.isAsset = true; Engine.objects.RemoveAll(g => g.isAsset); }
@@ -178,7 +172,6 @@ namespace UnityEngine {
 				Activate();
 			}
 		}
-		public void SetActiveRecursively(bool v) { foreach (var t in transform.SelfAndDescendants()) t.gameObject.active = v; if (v) Activate(); }
 
 		// Awake (first time) and OnEnable for this object and its active children.
 		internal void Activate() {
@@ -250,9 +243,7 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-		public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c)).ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -277,12 +268,6 @@ namespace UnityEngine {
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			foreach (var t in transform.SelfAndDescendants().ToList()) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			for (var t = transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find(string name) {
 			if (name.Contains("/")) {
@@ -297,7 +282,6 @@ namespace UnityEngine {
 			return Engine.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 		public static GameObject FindGameObjectWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
@@ -308,7 +292,6 @@ namespace UnityEngine {
 		public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
 		public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObjectRef.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObjectRef.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return gameObjectRef.GetComponentInChildren<T>(includeInactive); }
@@ -320,7 +303,6 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value) { gameObjectRef.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObjectRef.BroadcastMessage(methodName, value, options); }
 		internal virtual void DestroyComponent() {
 			if (this is Behaviour b && b.enabledCalled && gameObject.activeInHierarchy) { b.enabledCalled = false; b.Call("OnDisable"); }
 			if (this is Behaviour b2 && b2.awoken) b2.Call("OnDestroy");
@@ -365,7 +347,6 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public bool useGUILayout = true;
 		public Coroutine StartCoroutine(IEnumerator routine) { return Start(routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value) {
@@ -375,7 +356,6 @@ namespace UnityEngine {
 			var en = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 			return Start(en, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		Coroutine Start(IEnumerator routine, string name) {
 			var c = new Coroutine(this, routine, name);
 			if (!gameObject.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); c.done = true; return c; }
@@ -385,15 +365,10 @@ namespace UnityEngine {
 		}
 		public void StopCoroutine(string methodName) { foreach (var c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName).ToList()) c.Stop(); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-		public void StopCoroutine(IEnumerator routine) { }
 		public void StopAllCoroutines() { foreach (var c in Engine.coroutines.Where(c => c.owner == this).ToList()) c.Stop(); }
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new InvokeCall { owner = this, method = methodName, at = Time.time + time }); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.invokes.Add(new InvokeCall { owner = this, method = methodName, at = Time.time + time, repeat = Mathf.Max(repeatRate, 1e-4f) }); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking() { return Engine.invokes.Any(i => i.owner == this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable {
@@ -427,11 +402,6 @@ namespace UnityEngine {
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
-		public void DetachChildren() { foreach (var c in children.ToList()) c.SetParent(null); }
-		public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
-		public void SetSiblingIndex(int i) { if (parentRef == null) return; parentRef.children.Remove(this); parentRef.children.Insert(Mathf.Clamp(i, 0, parentRef.children.Count), this); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public Transform Find(string path) {
 			Transform t = this;
 			foreach (var part in path.Split('/')) {
@@ -441,8 +411,6 @@ namespace UnityEngine {
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentRef) if (t == p) return true; return false; }
 
 		public Vector3 position {
 			get { return parentRef == null ? localPosition : parentRef.TransformPoint(localPosition); }
@@ -466,12 +434,7 @@ namespace UnityEngine {
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
 
-		public void Translate(Vector3 t) { Translate(t, Space.Self); }
-		public void Translate(Vector3 t, Space space) { position += space == Space.Self ? rotation * t : t; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
 		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
 		public void Rotate(Vector3 euler, Space space) {
 			var q = Quaternion.Euler(euler);
@@ -507,10 +470,6 @@ namespace UnityEngine {
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
 	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type t2) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
 }
