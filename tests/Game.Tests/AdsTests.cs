@@ -1,26 +1,22 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // Jobs 8 (coin packs, remove-ads) and 9 (ads), through the host's "main_menu" scene as a user does.
 // The billing stand-in refuses every purchase; only UnityPurchasing.PayNextPurchase() pays one.
 public class AdsTests {
 	// A returning player with coins, on a prefs file of its own.
 	static string Start(int coins) {
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "ads-" + Guid.NewGuid().ToString("N") + ".prefs");
-		PlayerPrefs.SetInt("first_time", 1); PlayerPrefs.SetInt("info_first_time", 1); PlayerPrefs.SetInt("Tut_Done", 1);
-		PlayerPrefs.SetInt("total_coins", coins); PlayerPrefs.SetString("stars_value1", "0321" + new string('0', 97));
+		Returning("ads", coins);
+		PlayerPrefs.SetString("stars_value1", "0321" + new string('0', 97));
 		tut_manager_for_main_menu.is_tut_running = false;
 		Host.Start(PlayerPrefs.path);
 		return PlayerPrefs.path;
 	}
 
-	static void Press(params string[] buttons) { foreach (var b in buttons) Assert.DoesNotContain("no visible button", Host.Run("press " + b)); }
-	static string TextOf(string name) { return Build.Find(name).GetComponent<Text>().text; }
 	static string[] Ads() { return Engine.records.Where(r => r.StartsWith("ad: ")).ToArray(); }
 
 	[Fact]

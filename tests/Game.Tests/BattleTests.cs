@@ -3,20 +3,17 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // Job 19: a battle against the computer opponent, from the menu's matchmaking into scene "1".
 public class BattleTests {
 	static string Run(string command) { return Host.Run(command); }
-	static bool Shown(string name) { return Build.Find(name).activeInHierarchy; }
-	static string TextOf(string name) { return Build.Find(name).GetComponent<Text>().text; }
 	static void TickUntil(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) Run("tick 0.25"); Assert.True(done()); }
 
 	[Fact]
 	public void Turns_alternate_a_missed_turn_passes_and_the_end_saves_result_coins_and_rank() {
-		var prefs = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N") + ".prefs");
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("first_time", 1); PlayerPrefs.SetInt("info_first_time", 1); PlayerPrefs.SetInt("Tut_Done", 1);
-		PlayerPrefs.SetString("name", "Ann"); PlayerPrefs.SetInt("total_coins", 10); PlayerPrefs.SetInt("rank_value", 0);
+		var prefs = Returning("battle");
+		PlayerPrefs.SetInt("rank_value", 0);
 		UnityEngine.Random.InitState(5);
 		Host.Start(prefs);
 		Run("press pvp"); Run("press next");

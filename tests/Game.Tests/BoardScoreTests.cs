@@ -1,14 +1,14 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class BoardScoreTests {
 	[Fact]
 	public void A_hit_scores_by_ring_from_the_innermost() {
-		var prefs = Path.Combine(Path.GetTempPath(), "board-" + Guid.NewGuid().ToString("N") + ".prefs");
+		var prefs = NewPrefs("board");
 		Host.Start(prefs, 1);
 		var board = GameObject.FindGameObjectWithTag("shooting_target");
 		var rings = board.GetComponent<cal_board_score>();

@@ -5,10 +5,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // The game-scene jobs (13-18, 20), played through the host's scene "1" as a user does.
 public class GameSceneTests : IDisposable {
-	readonly string prefs = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N") + ".prefs");
+	readonly string prefs = NewPrefs("game");
 	// No script failed on the way (the host logs a script's exception and goes on).
 	public void Dispose() { File.Delete(prefs); Assert.DoesNotContain(Engine.logs, l => l.StartsWith("error")); }
 
@@ -24,10 +25,7 @@ public class GameSceneTests : IDisposable {
 	}
 
 	static string Run(string command) { return Host.Run(command); }
-	static void Press(params string[] buttons) { foreach (var b in buttons) Assert.DoesNotContain("no visible button", Run("press " + b)); }
 	static void TapToPlay() { Press("start"); Run("tick 3"); }
-	static bool Shown(string name) { return Build.Find(name).activeInHierarchy; }
-	static string TextOf(string name) { return Build.Find(name).GetComponent<Text>().text; }
 	static T One<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 	static string F(float v) { return v.ToString(CultureInfo.InvariantCulture); }
 

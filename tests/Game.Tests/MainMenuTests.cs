@@ -5,18 +5,12 @@ using ArabicSupport;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // The main-menu jobs (1-7, 10-12), played through the host's "main_menu" scene as a user does.
 public class MainMenuTests {
-	static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid().ToString("N") + ".prefs"); }
-
-	// A player who made the profile and finished the tutorial earlier.
-	static string Returning(int coins = 10) {
-		PlayerPrefs.path = NewPrefs();
-		PlayerPrefs.SetInt("first_time", 1); PlayerPrefs.SetInt("info_first_time", 1); PlayerPrefs.SetInt("Tut_Done", 1);
-		PlayerPrefs.SetString("name", "Ann"); PlayerPrefs.SetInt("total_coins", coins);
-		return PlayerPrefs.path;
-	}
+	static string NewPrefs() { return Play.NewPrefs("menu"); }
+	static string Returning(int coins = 10) { return Play.Returning("menu", coins); }
 
 	static void FirstLaunch(string language) {
 		Press(language);
@@ -26,10 +20,7 @@ public class MainMenuTests {
 		Host.Run("tick 0.1");
 	}
 
-	static void Press(params string[] buttons) { foreach (var b in buttons) Assert.DoesNotContain("no visible button", Host.Run("press " + b)); }
 	static bool Pressable(string button) { return !Host.Run("press " + button).StartsWith("no visible button"); }
-	static bool Shown(string name) { return Build.Find(name).activeInHierarchy; }
-	static string TextOf(string name) { return Build.Find(name).GetComponent<Text>().text; }
 	static main_menu_1 Menu { get { return UnityEngine.Object.FindObjectOfType<main_menu_1>(); } }
 
 	[Fact]
