@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static class Host {
+	public const string Help = "commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit";
 	static int shown;
 	static System.Collections.Generic.Dictionary<FieldInfo, object> statics;
 
@@ -34,10 +35,14 @@ public static class Host {
 		catch (Exception e) {
 			if (e is System.Reflection.TargetInvocationException && e.InnerException != null) e = e.InnerException;
 			Debug.LogError(e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n')[0].Trim());
-			var sb = new StringBuilder();
-			for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
-			return sb.ToString().TrimEnd();
+			return Recorded(new StringBuilder());
 		}
+	}
+
+	// What the engine recorded since the last command, after the command's own output.
+	static string Recorded(StringBuilder sb) {
+		for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
+		return sb.ToString().TrimEnd();
 	}
 
 	static string Command(string line) {
@@ -97,10 +102,9 @@ public static class Host {
 				Application.Quit();
 				break;
 			default:
-				return "commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit";
+				return Help;
 		}
-		for (; shown < Engine.records.Count; shown++) sb.AppendLine(Engine.records[shown]);
-		return sb.ToString().TrimEnd();
+		return Recorded(sb);
 	}
 
 	// A number, true/false, an object's name, or text.
@@ -133,7 +137,7 @@ public static class Program {
 		// `1`: on to the game scene after the launch's first frame at the menu, which seeds the saved progress.
 		if (args.Length > 0 && args[0] == "1") { Engine.LoadScene(1); Engine.Step(); }
 		Console.WriteLine(Host.Run("show"));
-		Console.WriteLine("commands: send <object> <method> [arg] | press <button> | set <slider|dropdown|input> <value> | net on|off | tick <seconds> | drag <dx> <dy> | show | quit");
+		Console.WriteLine(Host.Help);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) {
 			Console.WriteLine(Host.Run(line));
