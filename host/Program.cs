@@ -116,7 +116,7 @@ public static class Host {
 		return go != null ? (object)go : s;
 	}
 
-	// What a player sees: the scene, the shown panels and texts, the time and the prefs kept.
+	// What a player sees: the scene and time, the shown panels, texts and buttons.
 	public static string Show() {
 		var sb = new StringBuilder();
 		sb.AppendLine("scene: " + Engine.SceneName(Engine.currentSceneIndex) + "  time: " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "  timeScale: " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
