@@ -55,5 +55,10 @@ public class FPSInputController : MonoBehaviour {
 			}
 		}
 		gui_script.bullet_shooted ();
+		// A battle turn ends with its scored shot: the player's clock and fire button (shown again
+		// by guided_golden_shot_AI for the opponent's shot) stay hidden until the player's next turn.
+		if (gui_script.gameMode == 1 && golden_effect_controller.is_golden_bullet) {
+			GameObject.FindGameObjectWithTag ("AI_Manager").GetComponent<guided_golden_shot_AI> ().disable_all ();
+		}
 	}
 }

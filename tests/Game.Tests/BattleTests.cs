@@ -29,11 +29,19 @@ public class BattleTests {
 		Assert.True(opponent.enabled);
 		Assert.False(Shown("shoot"));
 		var view = Camera.main.transform.forward;
-		TickUntil(() => InGameGUI.remain_round == 3);
+		TickUntil(() => TextOf("oppnent_score_text") != "");
 		// The opponent turned the view and its hit scored a ring for the opponent.
 		Assert.True(Vector3.Angle(view, Camera.main.transform.forward) > 0.1f);
+		string scores = TextOf("oppnent_score_text") + "/" + TextOf("player_score_text");
 		Assert.InRange(int.Parse(TextOf("oppnent_score_text")), 7, 11);
+		// The rest of its turn offers no fire button, and a press scores nothing.
+		Assert.False(Shown("shoot"));
+		Run("press shoot");
+		TickUntil(() => InGameGUI.remain_round == 3);
+		Assert.Equal(scores, TextOf("oppnent_score_text") + "/" + TextOf("player_score_text"));
 		Assert.False(opponent.enabled);
+		// The player's turn starts at the full turn time.
+		Assert.Equal("00:20", TextOf("battle_time_text"));
 
 		// The remaining player turns are shot; the battle ends after three rounds.
 		TickUntil(() => {
