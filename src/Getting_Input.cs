@@ -27,6 +27,8 @@ public class Getting_Input : MonoBehaviour {
 
         }
         dropdown.AddOptions(dropdown_data);
+        // The continent shown counts as picked until another is chosen.
+        Dropdown_indexChanged(dropdown.value);
     }
 
     /// <summary>

@@ -33,15 +33,15 @@ public class MainMenuTests {
 		Assert.Equal(5, PlayerPrefs.GetInt("language_selected"));
 		Assert.True(Shown("info_panel"));
 		Host.Run("set name_input Ann");
-		Host.Run("set continent 2");
-		Assert.Equal("Europe", TextOf("continent/caption"));
+		// The continent the dropdown shows is kept.
+		Assert.Equal("Asia", TextOf("continent/caption"));
 		Press("info_ok");
 		Host.Run("tick 0.1");
 
 		Assert.False(Shown("info_panel"));
 		Assert.True(Shown("main_menu_panel") && Shown("header_panel"));
-		Assert.Equal(new[] { "Ann", "Europe", "1" }, new[] { TextOf("player_name"), TextOf("player_continent"), TextOf("player_rank") });
-		Assert.Equal("Europe", PlayerPrefs.GetString("continent"));
+		Assert.Equal(new[] { "Ann", "Asia", "1" }, new[] { TextOf("player_name"), TextOf("player_continent"), TextOf("player_rank") });
+		Assert.Equal("Asia", PlayerPrefs.GetString("continent"));
 		Assert.Same(Menu.avatar[PlayerPrefs.GetInt("Avatar_num")], Menu.player_image.sprite);
 		var title = Build.Find("title").GetComponent<language_changer>();
 		Assert.Equal(ArabicFixer.Fix(title.texts[5]), TextOf("title"));
