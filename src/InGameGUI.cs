@@ -461,7 +461,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			GameObject.FindGameObjectWithTag ("player_switcher").GetComponent<player_switcher> ().switch_to_3rd_person ();
 			manager_script.game_win_called ();
 		}
-		// The wind changes after every scored shot in the single-player mode.
+		// The wind changes after every judged shot in the single-player mode.
 		Wind.instance.UpdateWind();
 	}
 

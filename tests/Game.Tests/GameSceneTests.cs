@@ -148,6 +148,14 @@ public class GameSceneTests : IDisposable {
 		Assert.True(Shown("level_fail") && !Shown("level_success"));
 		Assert.Equal("1", TextOf("bullets"));
 
+		// The last bullet spent on a miss ends the level at once, long before the 15 s clock.
+		Play(0);
+		TapToPlay();
+		Run("drag 0 300"); Run("tick 0.5");
+		for (int shot = 0; shot < 3; shot++) { Press("shoot"); Run("tick 0.5"); }
+		Run("tick 3");
+		Assert.True(Shown("level_fail"));
+
 		Play(0);
 		TapToPlay();
 		Run("tick 12");
