@@ -271,9 +271,9 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 				battle_time_text.color = Color.red;
 			} else
 				battle_time_text.color = Color.white;
-			// The time is shown as mm:ss. Example: 125.7 s gives Floor(2.095) = "02" and 5.7
-			// rounded = "06", so "02:06".
-			string temp_str = Mathf.Floor(time / 60).ToString("00")  + ":" + (time % 60).ToString("00");
+			// The time is shown as mm:ss of the rounded seconds. Example: 125.7 s rounds to 126,
+			// Floor(2.1) = "02" and 126 % 60 = "06", so "02:06"; 59.6 s shows "01:00".
+			string temp_str = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
 			battle_time_text.text = temp_str;
 		} else {
 			time_remain = time;
@@ -287,7 +287,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 				time_remain_text.color = Color.red;
 			} else
 				time_remain_text.color = Color.white;
-			string temp_str = Mathf.Floor(time / 60).ToString("00")  + ":" + (time % 60).ToString("00");
+			string temp_str = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
 			time_remain_text.text = temp_str;
 		}
 	}
@@ -427,8 +427,8 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 	/// <summary>
 	/// Ends the level as lost once the remaining score can't be reached even if every bullet scores
 	/// 11. Example: needs 50, has 20, so 30 is left: 30 / 11 = 2 and 30 % 11 = 8. With 2 or fewer
-	/// bullets left that is a loss. The remainder &gt; 0 test means an exact multiple of 11 never
-	/// triggers this branch.
+	/// bullets left that is a loss. An exact multiple of 11 is a loss with fewer bullets than it
+	/// needs: 33 left with 2 bullets.
 	/// </summary>
 	public void check_game_condition() {
 		
@@ -436,7 +436,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 		int remainder = (remaining_score % 11) ;
 		remaining_score = remaining_score / 11;
 
-		if (( remaining_score >= bullet_remaining) && (remainder > 0)) {
+		if (( remaining_score > bullet_remaining) || (( remaining_score >= bullet_remaining) && (remainder > 0))) {
 			GameObject.FindGameObjectWithTag ("player_switcher").GetComponent<player_switcher> ().switch_to_3rd_person ();
 			manager_script.game_lost_called ();
 		}

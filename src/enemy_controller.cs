@@ -120,7 +120,7 @@ public class enemy_controller : MonoBehaviour {
 
             if (is_paratrooper) {
                 if (is_dead) {
-                    if (parachute_obj.activeSelf) { 
+                    if (parachute_obj != null && parachute_obj.activeSelf) { 
                         //disable the parachute 
                         if (parachute_obj != null) { 
                             parachute_obj.SetActive(false);

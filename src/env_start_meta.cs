@@ -65,7 +65,7 @@ public class env_start_meta : MonoBehaviour {
         }
         else if (start_effects_type == start_effects.random_after ) {
             //random effect will be applied , only after some number 
-            if (GameManager.level_no <= random_after_no && GameManager.level_no < public_seq_array.Length){
+            if (GameManager.level_no <= random_after_no && GameManager.level_no < public_seq_array.Length && public_seq_array[GameManager.level_no] != -1){
                 temp_val = public_seq_array[GameManager.level_no];
             }
             if (skyboxes[temp_val] != null) {

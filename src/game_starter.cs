@@ -51,10 +51,11 @@ public class game_starter : MonoBehaviour
         game_mode = game_data.Instance.get_gameMode();
 
         // With play_it_is set, no environment or enemies are spawned and level_no keeps its
-        // default.
+        // default; the mission values come from the scene's own "env" object.
         if (play_it_is)
         {
             GameManager game_status_checker_script = Camera.main.GetComponent<GameManager>();
+            pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
             return;
         }
         if (game_mode == 1)  // for battle mode 
@@ -83,6 +84,11 @@ public class game_starter : MonoBehaviour
                         counter++;
                     }
                 }
+            }
+            else
+            {
+                // An empty slot plays the environment already in the scene.
+                pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
             }
 
             wind_panel.SetActive(true);  // always activated in battle mode
@@ -124,6 +130,10 @@ public class game_starter : MonoBehaviour
                         counter++;
                     }
                 }
+            }
+            else
+            {
+                pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
             }
 
             // In campaign the wind panel follows the level's is_wind flag; battle mode always

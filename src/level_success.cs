@@ -177,12 +177,12 @@ public class level_success : MonoBehaviour {
 		 level_no=GameManager.level_no;
 		string stars_value;
 
-		// Levels up to 15 use stars_value1, 16 to 45 stars_value2, and the rest stars_value3.
+		// Levels up to 15 use stars_value1, 16 to 30 stars_value2, and the rest stars_value3.
 		if(level_no<=15)
 		{
 			stars_value=PlayerPrefs.GetString("stars_value1");
 		}
-		else if(level_no<=45)
+		else if(level_no<=30)
 		{
 			stars_value=PlayerPrefs.GetString("stars_value2");
 		}
@@ -227,7 +227,7 @@ public class level_success : MonoBehaviour {
 		{
 			PlayerPrefs.SetString("stars_value1",result);
 		}
-		else if(level_no<=45)
+		else if(level_no<=30)
 		{
 			PlayerPrefs.SetString("stars_value2",result);
 		}

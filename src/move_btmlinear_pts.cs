@@ -79,9 +79,8 @@ public class move_btmlinear_pts : MonoBehaviour {
             else
             {
                 current_pt = current_pt - 1;
-                // On the way back the walk reaches index 0, the container's own position, before
-                // turning to index 1.
-                if (current_pt < 0)
+                // On the way back the walk turns at index 1; index 0 is the container itself.
+                if (current_pt < 1)
                 {
                     is_reached = false;
                     current_pt = 1;

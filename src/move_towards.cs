@@ -29,7 +29,7 @@ public class move_towards : MonoBehaviour {
 		}
 	}
 	public void get_target(){
-		if (position_counter >= target_pos.Length) {
+		if (target_pos == null || position_counter >= target_pos.Length) {
 			is_normal_moving = false;
 		}
 		else
@@ -37,8 +37,8 @@ public class move_towards : MonoBehaviour {
 			
 			pos_1 = target_pos[position_counter];
 			position_counter++;
+			is_normal_moving = true;
 		}
-		is_normal_moving = true;
 	}
 	public void get_trans_container(){
 		if (GameObject.FindGameObjectWithTag ("start_pos") != null) {

@@ -54,7 +54,7 @@ public class player_damage_controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Time.timeScale < 0.1f) {
-			if(damage_shower_texture.color.a > 0.0f) {
+			if(damage_shower_texture != null && damage_shower_texture.color.a > 0.0f) {
 				damage_shower_texture.color = new Vector4(r,g,b,0.0f);
 
 			}
@@ -90,7 +90,9 @@ public class player_damage_controller : MonoBehaviour {
 			overall_damage += current_damage;
 			if (overall_damage >= 100) {
 				is_player_dead = true;
-				damage_shower_texture.enabled = false;
+				if (damage_shower_texture != null) {
+					damage_shower_texture.enabled = false;
+				}
 				if (GameObject.FindGameObjectWithTag("ingamegui") != null) {
 					GameObject gui_obj2 = GameObject.FindGameObjectWithTag("ingamegui");
 					gui_obj2.SendMessage("player_dead");

@@ -14,6 +14,7 @@ public class popup_scaling : MonoBehaviour
     Transform thisTransform;
     public GameObject[] next_obj;
     bool once = false;
+    bool effect_once = false;
 
     Vector3 start_scale;
     Vector3 final_scale;
@@ -38,6 +39,7 @@ public class popup_scaling : MonoBehaviour
             return;
 
         once = false;
+        effect_once = false;
         if (next_obj.Length > 0)
         {
             foreach (GameObject go in next_obj)
@@ -108,8 +110,7 @@ public class popup_scaling : MonoBehaviour
     public float instantiate_z_pos=-22f;
     void Update()
     {
-        // once is shared with the sound effect. In sound mode the effect at 0.3 sets it first, so
-        // next_obj is not activated there.
+        // next_obj is activated at 0.5; in sound mode the effect at 0.3 has its own flag.
         if (incrementStep >= 0.5)
         {
             if(!once)
@@ -143,9 +144,9 @@ public class popup_scaling : MonoBehaviour
             // Progress follows the clip length. With a 2 s clip the popup reaches full scale after
             // 2 s, and the effect spawns at 0.6 s.
             incrementStep += Time.deltaTime / sound_time;
-            if(incrementStep>=0.3f && !once)
+            if(incrementStep>=0.3f && !effect_once)
             {
-                once=true;
+                effect_once=true;
                 // The effect uses the popup's x and y but a fixed z of instantiate_z_pos.
                 Instantiate(sound_end_effect, new Vector3(transform.position.x, transform.position.y, instantiate_z_pos  ),Quaternion.identity);
             }

@@ -24,7 +24,7 @@ public class rotate : MonoBehaviour {
 		// object still.
 		if (rotate_along == "y")
 		{
-			transform.Rotate (0f, speed, 0f);
+			transform.Rotate (0f, speed*Time.deltaTime, 0f);
 		}
 		else if (rotate_along == "x")
 		{

@@ -109,8 +109,8 @@ public class time_controller : MonoBehaviour
             }
             else
             {
-                is_game_ended = true;
                 time_finished();
+                is_game_ended = true;
             }
         }
     }

@@ -163,6 +163,12 @@ public class GameSceneTests : IDisposable {
 		Run("tick 3");
 		Assert.True(Shown("level_fail"));
 		Assert.Contains("sound: fail_sound (interactive_sound)", Engine.sounds);
+
+		// A third-mission level's stars go to that mission's string, in its slot.
+		PlayerPrefs.SetString("stars_value2", new string('0', 101)); PlayerPrefs.SetString("stars_value3", new string('0', 101));
+		GameManager.level_no = 31;
+		Build.Find("level_success").GetComponent<level_success>().set_stars(3);
+		Assert.Equal("03", PlayerPrefs.GetString("stars_value2")[1] + "" + PlayerPrefs.GetString("stars_value3")[1]);
 	}
 
 	[Fact]
