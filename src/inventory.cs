@@ -293,6 +293,9 @@ public class inventory : MonoBehaviour {
 			is_clip = false;
 		}
 		
+		// The preview is closed, whichever branch ran.
+		is_zoom = is_stab = is_clip = false;
+		
 		// The *_pressed methods hide the back button while a preview is open.
 		sel_obj.back_btn.SetActive (true);
 	}
@@ -302,10 +305,6 @@ public class inventory : MonoBehaviour {
 		Camera.main.SendMessage ("weapon_select_sound");
 		
 		int total_coins = PlayerPrefs.GetInt ("total_coins", 0);
-		
-		// Set before the coin check, so back_from_all takes its upgrade branch whether or not the
-		// purchase goes through.
-		upgrade = true;
 		
 		upgrade_btn.SetActive (false);
 		
@@ -319,6 +318,10 @@ public class inventory : MonoBehaviour {
 				
 		
 		if (total_coins >= price_of_upgrade) {
+			
+			// Set only when the purchase goes through, so back_from_all takes its upgrade branch
+			// then and undoes the preview otherwise.
+			upgrade = true;
 			
 			// Saved first so that activate_blips and fill_bar read the new level.
 			PlayerPrefs.SetInt (weapon_name, next_invent_no);

@@ -87,8 +87,8 @@ public class level_selection_locking : MonoBehaviour {
 			}
 	
 
-			// The glimmer compares i with the overall unlocked count, not with num_to_unlock.
-			if(i==levels_unlocked)
+			// The glimmer marks the last unlocked level, counted within the selected mission.
+			if(i==levels_unlocked-mission_selected*main_menu_1.levels_in_mission)
 			{
 				glimmer_effect[i].SetActive(true);
 			}

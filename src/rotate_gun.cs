@@ -17,10 +17,10 @@ public class rotate_gun : MonoBehaviour {
     {
         if ((Input.touchCount > 0) && (is_rotate))
         {
-            // The angle is the raw touch delta plus rotate_speed converted to radians. The
-            // two-argument RotateAround takes radians.
-            float angleX = Input.GetTouch(0).deltaPosition.x + (rotate_speed * Mathf.Deg2Rad);
-            float angleY = Input.GetTouch(0).deltaPosition.y + (rotate_speed * Mathf.Deg2Rad);
+            // The angle is the touch delta times rotate_speed in degrees per pixel, converted to
+            // radians. The two-argument RotateAround takes radians.
+            float angleX = Input.GetTouch(0).deltaPosition.x * rotate_speed * Mathf.Deg2Rad;
+            float angleY = Input.GetTouch(0).deltaPosition.y * rotate_speed * Mathf.Deg2Rad;
             transform.RotateAround(Vector3.up, -angleX);
             transform.RotateAround(Vector3.right, angleY);
 

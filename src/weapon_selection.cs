@@ -43,9 +43,10 @@ public class weapon_selection : MonoBehaviour {
 		
 		for (int i = 1; i <guns.Length; i++) {
 			
-			if(i == weapon_no)
+			// A stored number outside 1 to total_weapons falls back to weapon 1.
+			if(i == weapon_no || (i == 1 && (weapon_no < 1 || weapon_no >= guns.Length)))
 			{
-				if(weapon_no < guns.Length){
+				if(i == weapon_no){
 					guns[weapon_no].SetActive (true);
 				}else{
 					

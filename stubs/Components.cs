@@ -136,6 +136,7 @@ namespace UnityEngine {
 	public class Animator : Behaviour {
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public void SetBool(string n, bool v) { parameters[n] = v; }
+		public bool GetBool(string n) { return parameters.TryGetValue(n, out var v) && (bool)v; }
 		public void SetFloat(string n, float v) { parameters[n] = v; }
 		public float GetFloat(string n) { return parameters.TryGetValue(n, out var v) ? (float)v : 0f; }
 	}

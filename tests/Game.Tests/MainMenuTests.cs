@@ -186,12 +186,20 @@ public class MainMenuTests {
 		Assert.Equal("25", TextOf("upgrade_coins"));
 		Assert.Equal(0.5f, Build.Find("zoom").GetComponent<inventory>().bar_image.fillAmount);
 		Assert.Equal("sound: weapon_select (Main Camera)", Engine.sounds.Last());
+		// Back, then a stabilizer preview and back: the stabilizer's next blip is put back.
+		Press("view_back", "stab_btn", "view_back");
+		var stab = Build.Find("upgrade_gun_1/stabilizer/blip_2").GetComponent<Animator>();
+		Assert.True(stab.GetBool("silencer_forward") && !stab.GetBool("silencer_backward"));
 
-		Press("view_back", "zoom_btn", "zoom_upgrade");
+		Press("zoom_btn", "zoom_upgrade");
 		Assert.True(Shown("no_coins_panel"));
 		Assert.Equal(2, PlayerPrefs.GetInt("weapon_1_zoom"));
 		Assert.Equal(25, PlayerPrefs.GetInt("total_coins"));
-		Press("no_coins_ok", "view_back", "upgrade_back");
+		Press("no_coins_ok", "view_back");
+		// The refused upgrade's preview is put back too.
+		var zoom = Build.Find("upgrade_gun_1/zoom/blip_3").GetComponent<Animator>();
+		Assert.True(zoom.GetBool("scope_up") && !zoom.GetBool("scope_down"));
+		Press("upgrade_back");
 		Assert.True(Shown("Weapon_Selection"));
 		Assert.Equal(0.5f, Build.Find("gun_1/zoom_bar").GetComponent<bar_fill>().bar_image.fillAmount);
 		Assert.Equal(2, game_data.Instance.zoom);
