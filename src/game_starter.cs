@@ -240,7 +240,7 @@ public class game_starter : MonoBehaviour
 
         level_show_text.text = level_no.ToString();
 
-        // Mission values come from the spawned environment's array_start_pos, so Awake must have
+        // Mission values come from the level environment's array_start_pos, so Awake must have
         // set pos_script.
         set_mission_desc_values();
 
