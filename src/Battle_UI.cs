@@ -28,7 +28,7 @@ public class Battle_UI : MonoBehaviour
 
     public void battle_btn_presssed()
     {
-        game_data.Instance.set_gameMode(1);
+        game_data.Instance.set_gameMode((int)gameMode.battle);
         
         adv_panel.SetActive(false);
         header_panel.SetActive(false);

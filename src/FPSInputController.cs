@@ -57,12 +57,12 @@ public class FPSInputController : MonoBehaviour {
 		gui_script.bullet_shooted ();
 		// In the single-player mode a shot that scores no ring is judged at once by the level's
 		// rule; a scored one is judged when its golden bullet lands.
-		if (gui_script.gameMode != 1 && !golden_effect_controller.is_golden_bullet) {
+		if (gui_script.gameMode != (int)gameMode.battle && !golden_effect_controller.is_golden_bullet) {
 			gui_script.check_game_condition ();
 		}
 		// A battle turn ends with its scored shot: the player's clock and fire button (shown again
 		// by guided_golden_shot_AI for the opponent's shot) stay hidden until the player's next turn.
-		if (gui_script.gameMode == 1 && golden_effect_controller.is_golden_bullet) {
+		if (gui_script.gameMode == (int)gameMode.battle && golden_effect_controller.is_golden_bullet) {
 			GameObject.FindGameObjectWithTag ("AI_Manager").GetComponent<guided_golden_shot_AI> ().disable_all ();
 		}
 	}

@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour
             game_end_called = true;
 
 
-            if (game_data.Instance.get_gameMode() == 1)
+            if (game_data.Instance.get_gameMode() == (int)gameMode.battle)
             {
 
                 // Invoke uses scaled time, so these delays stop while timeScale is 0.

@@ -146,7 +146,7 @@ public class InGameGUI : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		Mode = 0;
+		Mode = GameMode.Play;
 		ai_manager_script = GameObject.FindGameObjectWithTag ("AI_Manager")
 			.GetComponent<guided_golden_shot_AI> ();
 		ai_manager_script.enabled = true;
@@ -503,7 +503,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 		ingame_penel.SetActive (false);
 		pause_panel.SetActive (true);
 		Time.timeScale = 0;
-		Mode = 1;
+		Mode = GameMode.Pause;
 
 		if (adv_obj != null) {
 			adv_obj.SetActive (true);
@@ -515,7 +515,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			GameObject.FindGameObjectWithTag ("interactive_sound").GetComponent<interactive_sound_player> ().click_sound ();
 		}
 		Time.timeScale = 1;
-		Mode = 0;
+		Mode = GameMode.Play;
 		if (adv_obj != null) {
 			adv_obj.SetActive (false);
 		}
@@ -613,7 +613,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			is_game_ended = true;
 			Time.timeScale = 1;
 			game_status = status;
-			// Mode is set to 2 at 0.2 s, before the score panels open at 1.0 s.
+			// Mode is set to End at 0.2 s, before the score panels open at 1.0 s.
 			Invoke ("calculate_scores", 1.0f);
 			Invoke ("make_game_end_mode", 0.2f);
 			if (adv_obj != null) {
@@ -638,7 +638,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 	}
 
 	public void make_game_end_mode() {
-		Mode = 2;
+		Mode = GameMode.End;
 	}
 	public static int remain_round = 0; 
 	/// <summary>

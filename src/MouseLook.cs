@@ -103,7 +103,7 @@ public class MouseLook : MonoBehaviour
 	{
 
 
-		if (gui_script.Mode != 0)
+		if (gui_script.Mode != GameMode.Play)
 			return;
 
 		// Swing-in phase: no drag input is read until the flag is set, and nothing shown clears it
@@ -112,7 +112,7 @@ public class MouseLook : MonoBehaviour
 
 
 
-			if(game_data.Instance.get_gameMode()==1){
+			if(game_data.Instance.get_gameMode()==(int)gameMode.battle){
 				// Yaw target moves at most 300 degrees per second; the view then closes a third of
 				// the gap per step at time scale 1.
 				rotationXtemp=Mathf.MoveTowards (rotationXtemp, start_x_rot_value, 300*Time.deltaTime);

@@ -58,7 +58,7 @@ public class game_starter : MonoBehaviour
             pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
             return;
         }
-        if (game_mode == 1)  // for battle mode 
+        if (game_mode == (int)gameMode.battle)  // for battle mode 
         {
             // The int overload of Random.Range excludes the maximum, so level_no is 1, 2 or 3.
             // Index 0 is never picked, so both arrays need at least 4 entries.
@@ -169,7 +169,7 @@ public class game_starter : MonoBehaviour
             ai_manager_script.enabled = true;
         }
 
-        // Mode is -1 while waiting for the start and 0 once play begins.
+        // Mode is -1 while waiting for the start and Play once play begins.
         gui_script.Mode = -1;
 
         if (!is_game_started)
@@ -196,10 +196,10 @@ public class game_starter : MonoBehaviour
         Time.timeScale = 1f;
         time_controller_go.SetActive(true);
 
-        gui_script.Mode = 0;
+        gui_script.Mode = GameMode.Play;
 
 
-        if (game_mode == 1)
+        if (game_mode == (int)gameMode.battle)
         {
             tap_start_battle_panel.SetActive(false);
             Battle_panel.SetActive(true);
@@ -244,7 +244,7 @@ public class game_starter : MonoBehaviour
         // set pos_script.
         set_mission_desc_values();
 
-        if (game_mode == 1)
+        if (game_mode == (int)gameMode.battle)
         {
             // The lookup only finds active objects, so Player must start active for campaign mode
             // to hide it.
@@ -296,7 +296,7 @@ public class game_starter : MonoBehaviour
         }
 
         // Battle mode starts at once; campaign waits for start_the_game from the UI.
-        if (game_mode == 1)
+        if (game_mode == (int)gameMode.battle)
         {
             start_the_game();
         }

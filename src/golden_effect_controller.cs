@@ -123,9 +123,9 @@ public class golden_effect_controller : MonoBehaviour
         stop_cam_nullparent();
         if (zoom_panel != null)
         {
- 			// Reaching the required score outside game mode 1 clears the score and keeps the zoom
+ 			// Reaching the required score outside battle mode clears the score and keeps the zoom
  			// view hidden. Otherwise the zoom view returns for the next shot.
- 			if (current_score >= env_meta_script.require_score &&  game_data.Instance.get_gameMode () != 1 ) { 
+ 			if (current_score >= env_meta_script.require_score &&  game_data.Instance.get_gameMode () != (int)gameMode.battle ) { 
 
                 current_score = 0;
                 zoom_panel.SetActive(false);

@@ -54,8 +54,8 @@ public class guided_golden_shot:MonoBehaviour
             this.player.gameObject.SendMessage("zoom_pressed");
         }
         yield return new WaitForSeconds(0.15f);
-        // Hidden objects come back before the shot only in game mode 0.
-        if (game_data.Instance.get_gameMode() == 0)
+        // Hidden objects come back before the shot only in the single mode.
+        if (game_data.Instance.get_gameMode() == (int)gameMode.single)
         {
             this.enable_all();
         }

@@ -39,7 +39,7 @@ public class guided_golden_shot_AI:MonoBehaviour
     }
 
     /// <summary>
-    /// In game mode 1 an even remain_round is the opponent's turn: objects are hidden, look control
+    /// In battle mode an even remain_round is the opponent's turn: objects are hidden, look control
     /// passes to MouseLook_AI and the round count rises. Any other case is the player's turn.
     /// </summary>
     public void start_your_behaviour()
@@ -60,7 +60,7 @@ public class guided_golden_shot_AI:MonoBehaviour
 			player = GameObject.FindGameObjectWithTag("Player");
 			mouse_look_AI_script = player.GetComponent<MouseLook_AI>();
 		}
-        if (this.game_mode == 1 && InGameGUI.remain_round % 2 == 0)
+        if (this.game_mode == (int)gameMode.battle && InGameGUI.remain_round % 2 == 0)
         {
             current_round += 1;
             this.disable_all();

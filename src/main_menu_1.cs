@@ -205,8 +205,8 @@ public class main_menu_1 : MonoBehaviour {
 				GameObject.FindGameObjectWithTag ("tut_manager_for_main_menu").SendMessage ("Campaign_Btn");
 			}
 	
-			// Mode 0 is the campaign, mode 1 is head-to-head, as set by the two play buttons.
-			game_data.Instance.set_gameMode (0);
+			// Single is the campaign, battle is head-to-head, as set by the two play buttons.
+			game_data.Instance.set_gameMode ((int)gameMode.single);
 			main_menu_panel.SetActive (false);
 			adv_panel.SetActive (false);
 			check_header_close_btn ();
@@ -222,7 +222,7 @@ public class main_menu_1 : MonoBehaviour {
 
 	public void pvp_btn_presssed(){									// pvp btn for lobbies
 		banner_panel.SendMessage ("screen_change", SendMessageOptions.DontRequireReceiver);
-			game_data.Instance.set_gameMode (1);
+			game_data.Instance.set_gameMode ((int)gameMode.battle);
 
 			main_menu_panel.SetActive (false);
 			check_header_close_btn ();

@@ -19,7 +19,7 @@ public class player_switcher : MonoBehaviour {
 	dummy_player dummy_player_script;
 	// Use this for initialization
 	void Start () {
-		if (game_data.Instance.get_gameMode () == 1) {
+		if (game_data.Instance.get_gameMode () == (int)gameMode.battle) {
 
 		} else {
 			dummy_player_script = GameObject.FindGameObjectWithTag ("dummy_player").GetComponent<dummy_player> ();

@@ -95,8 +95,8 @@ public class time_controller : MonoBehaviour
         // Ends at 0.1 rather than 0; the final frame can push time_left slightly below zero.
         if (time_left <= 0.1f)
         {
-            // Mode 1 hides the shoot button and stops the clock without calling time_finished.
-            if (game_data.Instance.get_gameMode() == 1)
+            // Battle mode hides the shoot button and stops the clock without calling time_finished.
+            if (game_data.Instance.get_gameMode() == (int)gameMode.battle)
             {
                 if (shoot_btn != null)
                 {

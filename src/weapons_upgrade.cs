@@ -83,9 +83,9 @@ public class weapons_upgrade : MonoBehaviour {
             GameObject.FindGameObjectWithTag("tut_manager_for_main_menu").SendMessage("weapon_upgarde_back");
        
         disable_all();
-        // Mode 1 returns to the main menu panels. Any other mode returns to weapon selection and
+        // Battle mode returns to the main menu panels. Any other mode returns to weapon selection and
         // stops the camera mover.
-        if (game_data.Instance.get_gameMode() == 1)
+        if (game_data.Instance.get_gameMode() == (int)gameMode.battle)
         {
             this.gameObject.SetActive(false);
             battle_UI.GetComponent<main_menu_1>().main_menu_panel.SetActive(true);
