@@ -193,11 +193,11 @@ public class level_success : MonoBehaviour {
 
 		// The slot is the level mod 15 with 0 mapped to 15, e.g. level 30 uses slot 15 and level
 		// 16 slot 1.
-		int char_at_level_no=level_no%15;
+		int char_at_level_no=level_no%main_menu_1.levels_in_mission;
 
 		if(char_at_level_no==0)
 		{
-			char_at_level_no=15;
+			char_at_level_no=main_menu_1.levels_in_mission;
 		}
 
 		

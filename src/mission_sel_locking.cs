@@ -41,7 +41,7 @@ public class mission_sel_locking : MonoBehaviour {
 	/// adds 1 + 2 = 3.
 	/// </summary>
 	public int cal_stars(){
-		int total_numbers = 15;
+		int total_numbers = main_menu_1.levels_in_mission;
 		int star_count = 0;
 		string tempS = PlayerPrefs.GetString ("stars_value1");
 		for (int i = 1; i <= total_numbers; i++) {
