@@ -44,7 +44,7 @@ public class FPSInputController : MonoBehaviour {
 		if (Physics.Raycast (cam.position, cam.forward, out hit)) {
 			GameObject target = hit.collider.gameObject;
 			if (target.CompareTag ("shooting_target")) {
-				GameObject bullet = Instantiate (golden_bullet, cam.position, cam.rotation) as GameObject;
+				GameObject bullet = Instantiate (golden_bullet, cam.position, cam.rotation);
 				golden_effect_controller flight = bullet.GetComponent<golden_effect_controller> ();
 				flight.set_final_target (hit.point);
 				flight.set_final_gb (target);

@@ -37,7 +37,7 @@ public class ShellDrop : MonoBehaviour
 		if(ParticleHit) {
 
 			// The effect is spawned even without sounds and removed after 3 seconds.
-			GameObject particleSystem = Instantiate(ParticleHit, transform.position, transform.rotation) as GameObject;
+			GameObject particleSystem = Instantiate(ParticleHit, transform.position, transform.rotation);
 			Destroy(particleSystem, 3.0f);
 		}
 

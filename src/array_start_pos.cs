@@ -47,7 +47,7 @@ public class array_start_pos : MonoBehaviour {
             //other levels 
             //generate the player object here 
             var temp_player = GameObject.FindGameObjectWithTag("Player");
-            var var_dummy_player = Instantiate(this.dummy_player, dummy_position.position, dummy_position.rotation) as GameObject;
+            var var_dummy_player = Instantiate(this.dummy_player, dummy_position.position, dummy_position.rotation);
 
         }
     }//awake

@@ -13,7 +13,7 @@ public class dummy_player : MonoBehaviour {
         // the same index, and the gun is parented to that mount.
         if (cam_3rd_person && Guns.Length > 0 && currentGunNumber < Guns.Length && currentGunNumber >= 0)
         {
-            GameObject currentInsGun = Instantiate(Guns[currentGunNumber], guns_positions[currentGunNumber].transform.position, guns_positions[currentGunNumber].transform.rotation) as GameObject;
+            GameObject currentInsGun = Instantiate(Guns[currentGunNumber], guns_positions[currentGunNumber].transform.position, guns_positions[currentGunNumber].transform.rotation);
             currentInsGun.transform.parent = guns_positions[currentGunNumber].transform;
         }
      

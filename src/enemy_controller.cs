@@ -182,7 +182,7 @@ public class enemy_controller : MonoBehaviour {
             anim.CrossFade(current_animation, 0.01f);
             if (current_animation == animations[5] && golden_effect_controller.is_golden_bullet !=true)
             {
-                var var_bullet = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity) as GameObject;
+                var var_bullet = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
                 enemy_bullet_mover var_mover_bullet = var_bullet.GetComponent<enemy_bullet_mover>();
 
                 //bullet target is random sometimes

@@ -108,7 +108,7 @@ public class enemy_spawner : MonoBehaviour {
         {
             if (number_to_generate > 0)
             {
-                GameObject var_generate = Instantiate(enemy_soldier_prefab, start_positions_script.array_enemy_pos[start_rand].position, Quaternion.identity) as GameObject;
+                GameObject var_generate = Instantiate(enemy_soldier_prefab, start_positions_script.array_enemy_pos[start_rand].position, Quaternion.identity);
                 var_generate.SendMessage("my_spawn_id", start_rand);
                 start_rand = start_rand + 1;
                 number_to_generate = number_to_generate -1;

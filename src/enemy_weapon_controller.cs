@@ -94,7 +94,7 @@ public class enemy_weapon_controller : MonoBehaviour {
                 if (Time.time > next_fire_time + fire_rate) { 
 
                     next_fire_time = Time.time;
-                    var bullet_obj = Instantiate(bullet_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+                    var bullet_obj = Instantiate(bullet_prefab, bullet_pos.position, Quaternion.identity);
                     enemy_bullet_mover mover_script = bullet_obj.GetComponent<enemy_bullet_mover>();
 
                     mover_script.target = new Vector3(player_pos.x + Random.Range(0, 4), player_pos.y + Random.Range(0, 4), player_pos.z);
@@ -117,7 +117,7 @@ public class enemy_weapon_controller : MonoBehaviour {
                 if (Time.time > next_fire_time + fire_rate) { 
 
                     next_fire_time = Time.time;
-                    var bullet_obj = Instantiate(rocket_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+                    var bullet_obj = Instantiate(rocket_prefab, bullet_pos.position, Quaternion.identity);
                     enemy_bullet_mover mover_script = bullet_obj.GetComponent<enemy_bullet_mover>();
                     mover_script.target = new Vector3(player_pos.x + Random.Range(0, 4), player_pos.y + Random.Range(0, 4), player_pos.z);
                     bullet_obj.transform.LookAt(mover_script.target);
@@ -134,7 +134,7 @@ public class enemy_weapon_controller : MonoBehaviour {
             if (Time.time > next_fire_time + fire_rate) {
 
                 next_fire_time = Time.time;
-                var bullet_obj = Instantiate(bullet_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+                var bullet_obj = Instantiate(bullet_prefab, bullet_pos.position, Quaternion.identity);
                 enemy_bullet_mover mover_script = bullet_obj.GetComponent<enemy_bullet_mover>();
 
                 mover_script.target = new Vector3(player_pos.x + Random.Range(0, 4), player_pos.y + Random.Range(0, 4), player_pos.z);

@@ -66,7 +66,7 @@ public class game_starter : MonoBehaviour
             if (battle_env_array[level_no] != null)
             {
                 
-                GameObject temp_env = (GameObject)Instantiate(battle_env_array[level_no], env_array_pos[level_no].position, env_array_pos[level_no].rotation);
+                GameObject temp_env = Instantiate(battle_env_array[level_no], env_array_pos[level_no].position, env_array_pos[level_no].rotation);
                 pos_script = temp_env.GetComponent<array_start_pos>();
                 int counter = 0;
                 // counter advances only for accepted prefab indices, so enemy positions are used
@@ -75,7 +75,7 @@ public class game_starter : MonoBehaviour
                 {
                     if (num >= 0 && num < prefabs_enemy_objs.Length)
                     {
-                        GameObject temp2 = (GameObject)Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
+                        GameObject temp2 = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
                         // Only prefab 0 is told its spawn index.
                         if (num == 0)
                         {
@@ -115,14 +115,14 @@ public class game_starter : MonoBehaviour
             if (env_array[level_no] != null)
             {
 
-                GameObject temp_env = (GameObject)Instantiate(env_array[level_no], env_array_pos[level_no].position, env_array_pos[level_no].rotation);
+                GameObject temp_env = Instantiate(env_array[level_no], env_array_pos[level_no].position, env_array_pos[level_no].rotation);
                 pos_script = temp_env.GetComponent<array_start_pos>();
                 int counter = 0;
                 foreach (int num in pos_script.level_elements)
                 {
                     if (num >= 0 && num < prefabs_enemy_objs.Length)
                     {
-                        GameObject temp2 = (GameObject)Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
+                        GameObject temp2 = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
                         if (num == 0)
                         {
                             temp2.SendMessage("my_spawn_id", counter);

@@ -112,7 +112,7 @@ public class golden_effect_controller : MonoBehaviour
         Time.timeScale = 1f;
         is_golden_bullet = false;
         gameObject.SendMessage("play_hit_sound");
-        GameObject bullet_hole = Instantiate(bullet_hole_obj, final_target, Quaternion.identity) as GameObject;
+        GameObject bullet_hole = Instantiate(bullet_hole_obj, final_target, Quaternion.identity);
         // Parented so the hole follows the target. Its rotation is then set relative to the
         // target.
         bullet_hole.transform.parent = final_gb.transform;

@@ -38,7 +38,7 @@ public class tut_manager : MonoBehaviour {
 		enemies = GameObject.FindGameObjectsWithTag ("enemy_soldier");
 		foreach (GameObject enemy in enemies) {
 			if (enemy != null) {
-				GameObject new_obj = Instantiate (enemy_hint_obj, main_camera_obj.transform.position, Quaternion.identity) as GameObject;
+				GameObject new_obj = Instantiate (enemy_hint_obj, main_camera_obj.transform.position, Quaternion.identity);
 				// Each marker is handed its enemy by message. The prefab needs a get_enemy_obj
 				// receiver, as hint_mover has.
 				new_obj.SendMessage ("get_enemy_obj", enemy);
