@@ -273,8 +273,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 				battle_time_text.color = Color.white;
 			// The time is shown as mm:ss of the rounded seconds. Example: 125.7 s rounds to 126,
 			// Floor(2.1) = "02" and 126 % 60 = "06", so "02:06"; 59.6 s shows "01:00".
-			string temp_str = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
-			battle_time_text.text = temp_str;
+			battle_time_text.text = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
 		} else {
 			time_remain = time;
 			// In the single-player mode a timeout is a loss, at or below 0.1 s where time_controller
@@ -287,8 +286,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 				time_remain_text.color = Color.red;
 			} else
 				time_remain_text.color = Color.white;
-			string temp_str = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
-			time_remain_text.text = temp_str;
+			time_remain_text.text = Mathf.Floor(Mathf.Round(time) / 60).ToString("00")  + ":" + (Mathf.Round(time) % 60).ToString("00");
 		}
 	}
 

@@ -46,8 +46,7 @@ public class array_start_pos : MonoBehaviour {
         else {
             //other levels 
             //generate the player object here 
-            var temp_player = GameObject.FindGameObjectWithTag("Player");
-            var var_dummy_player = Instantiate(this.dummy_player, dummy_position.position, dummy_position.rotation);
+            Instantiate(this.dummy_player, dummy_position.position, dummy_position.rotation);
 
         }
     }//awake

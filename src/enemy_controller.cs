@@ -92,9 +92,8 @@ public class enemy_controller : MonoBehaviour {
 
         gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
 
-        int temp_level_no = GameManager.level_no;
         // Arrow pointers are shown on levels 0 to 9 only.
-        if (temp_level_no <= 9) { 
+        if (GameManager.level_no <= 9) { 
             //display the arrow pointers 
             if (arrow_ptr != null) { 
                 //enable the arrow pointers 

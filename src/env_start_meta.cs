@@ -56,8 +56,7 @@ public class env_start_meta : MonoBehaviour {
                 RenderSettings.fogDensity = Random.Range(fog_intial_value, fog_final_value);
 
                 if (GameObject.FindGameObjectWithTag("env") != null) {
-                    bool bool_val = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog;
-                    if (bool_val == true) {
+                    if (GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog) {
                         RenderSettings.fogDensity = fog_intial_value;
                     }
                 }//final 
@@ -83,8 +82,7 @@ public class env_start_meta : MonoBehaviour {
 
                 if (GameObject.FindGameObjectWithTag("env") != null)
                 {
-                    bool bool_val = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog;
-                    if (bool_val == true)
+                    if (GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
                     {
                         RenderSettings.fogDensity = fog_intial_value;
                     }

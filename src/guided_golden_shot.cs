@@ -97,10 +97,8 @@ public class guided_golden_shot:MonoBehaviour
 
     public void disable_all()
     {
-        GameObject[] objs = this.objs_to_disable;
-        for (int i = 0; i < objs.Length; i++)
+        foreach (GameObject obj in this.objs_to_disable)
         {
-            GameObject obj = objs[i];
             if (obj != null)
             {
                 obj.SetActive(false);
@@ -114,10 +112,8 @@ public class guided_golden_shot:MonoBehaviour
 
     public void enable_all()
     {
-        GameObject[] objs = this.objs_to_disable;
-        for (int i = 0; i < objs.Length; i++)
+        foreach (GameObject obj in this.objs_to_disable)
         {
-            GameObject obj = objs[i];
             if (obj != null)
             {
                 obj.SetActive(true);

@@ -54,7 +54,7 @@ public class inventory : MonoBehaviour {
 		string number = weapon_number.ToString ();
 		
 		// Builds the same key as bar_fill, so both read the same saved level.
-		weapon_name = "weapon_" + number + "_" + "" + inventory_name;
+		weapon_name = "weapon_" + number + "_" + inventory_name;
 	}
 	
 	void OnEnable()
@@ -335,7 +335,6 @@ public class inventory : MonoBehaviour {
 			PlayerPrefs.SetInt ("total_coins", total_coins);
 			
 			
-			GameObject parent = transform.root.gameObject;
 			
 			sel_obj.show_total_coins();
 			

@@ -64,9 +64,7 @@ public class level_selection_locking : MonoBehaviour {
 				
 					// Each level's stars are one digit at its slot index in the mission's star
 					// string, which must hold at least as many characters as there are slots.
-					char tmp_char=levels_star_string[i];
-
-					int no_of_stars=(int)char.GetNumericValue(tmp_char);
+					int no_of_stars=(int)char.GetNumericValue(levels_star_string[i]);
 					unlocked_levels[i].SendMessage("activate_stars",no_of_stars,SendMessageOptions.DontRequireReceiver);
 				
 				

@@ -201,9 +201,7 @@ public class level_success : MonoBehaviour {
 		}
 
 		
-		char tmp_char=stars_value[char_at_level_no];
-
-		int no_of_stars=(int)char.GetNumericValue(tmp_char);
+		int no_of_stars=(int)char.GetNumericValue(stars_value[char_at_level_no]);
 
 		// Only a higher count is written, so the saved value keeps the best result.
 		if(no_of_stars<number_of_stars)

@@ -43,26 +43,20 @@ public class mission_sel_locking : MonoBehaviour {
 	public int cal_stars(){
 		int total_numbers = main_menu_1.levels_in_mission;
 		int star_count = 0;
-		string tempS = PlayerPrefs.GetString ("stars_value1");
+		string star_string = PlayerPrefs.GetString ("stars_value1");
 		for (int i = 1; i <= total_numbers; i++) {
-			char parseChar = tempS [i];
 			// A non-digit character gives -1 and lowers the total.
-			int tempI = (int)char.GetNumericValue (parseChar);
-			star_count += tempI;
+			star_count += (int)char.GetNumericValue (star_string [i]);
 		}
 
-		tempS = PlayerPrefs.GetString ("stars_value2");
+		star_string = PlayerPrefs.GetString ("stars_value2");
 		for (int i = 1; i <= total_numbers; i++) {
-			char parseChar = tempS [i];
-			int tempI = (int)char.GetNumericValue (parseChar);
-			star_count += tempI;
+			star_count += (int)char.GetNumericValue (star_string [i]);
 		}
 
-		tempS = PlayerPrefs.GetString ("stars_value3");
+		star_string = PlayerPrefs.GetString ("stars_value3");
 		for (int i = 1; i <= total_numbers; i++) {
-			char parseChar = tempS [i];
-			int tempI = (int)char.GetNumericValue (parseChar);
-			star_count += tempI;
+			star_count += (int)char.GetNumericValue (star_string [i]);
 		}
 
 		return star_count;

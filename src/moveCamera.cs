@@ -17,7 +17,6 @@ public class moveCamera : MonoBehaviour {
 			// Moves a fixed fraction of the remaining gap each frame: at speed 1.5 and 60 fps that
 			// is 2.5%, so the camera eases in and never lands exactly.
 			transform.position = Vector3.Lerp (transform.position, target.position, speed * Time.deltaTime);
-			float distance = Vector3.Distance (transform.position, target.transform.position);
 		}
 	}
 	/// <summary>

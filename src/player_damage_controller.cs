@@ -94,8 +94,7 @@ public class player_damage_controller : MonoBehaviour {
 					damage_shower_texture.enabled = false;
 				}
 				if (GameObject.FindGameObjectWithTag("ingamegui") != null) {
-					GameObject gui_obj2 = GameObject.FindGameObjectWithTag("ingamegui");
-					gui_obj2.SendMessage("player_dead");
+					GameObject.FindGameObjectWithTag("ingamegui").SendMessage("player_dead");
 				}
 				Camera.main.SendMessage("play_player_killed_sound",SendMessageOptions.DontRequireReceiver);
 			}

@@ -69,8 +69,7 @@ public class purchase_succeeded : MonoBehaviour {
 			break;
 		case 1:
 			if(GameObject.FindGameObjectWithTag("ingamegui")!=null){
-				GameObject scope_mode = GameObject.FindGameObjectWithTag("ingamegui");
-				scope_mode.SendMessage("coins_increased");
+				GameObject.FindGameObjectWithTag("ingamegui").SendMessage("coins_increased");
 			}
 			break;
 		}

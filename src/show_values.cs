@@ -112,40 +112,31 @@ public class show_values : MonoBehaviour {
     public void cal_stars()
     {
         int total_stars=0;
-        string stars1 = PlayerPrefs.GetString("stars_value1");
+        string star_string = PlayerPrefs.GetString("stars_value1");
 
         // Starts at index 1, so character 0 is never counted. Each stars string must hold at least
         // levels_count + 1 characters, or the index goes out of range. For example, with
         // levels_count 3, "0312" adds 3 + 1 + 2 = 6.
         for (int i = 1; i<=levels_count; i++)
         {
-            char temp1 = stars1[i];
             // A character that is not a digit yields -1 and lowers the total.
-            int temp2 = (int)char.GetNumericValue(temp1);
-
-            total_stars = total_stars + temp2;
+            total_stars = total_stars + (int)char.GetNumericValue(star_string[i]);
 
         }
 
-         stars1 = PlayerPrefs.GetString("stars_value2");
+         star_string = PlayerPrefs.GetString("stars_value2");
 
         for (int i = 1; i<=levels_count; i++)
         {
-            char temp1 = stars1[i];
-            int temp2 = (int)char.GetNumericValue(temp1);
-
-            total_stars = total_stars + temp2;
+            total_stars = total_stars + (int)char.GetNumericValue(star_string[i]);
 
         }
 
-         stars1 = PlayerPrefs.GetString("stars_value3");
+         star_string = PlayerPrefs.GetString("stars_value3");
 
         for (int i = 1; i<=levels_count; i++)
         {
-            char temp1 = stars1[i];
-            int temp2 = (int)char.GetNumericValue(temp1);
-
-            total_stars = total_stars + temp2;
+            total_stars = total_stars + (int)char.GetNumericValue(star_string[i]);
 
         }
 

@@ -19,8 +19,7 @@ public class target_controller : MonoBehaviour {
     /// bullet_hit_score.
     /// </summary>
     public int bullet_hit_at( Vector3 hit_point ) {
-        int scores = gameObject.GetComponent<cal_board_score>().get_scores(hit_point);
-        return scores;
+        return gameObject.GetComponent<cal_board_score>().get_scores(hit_point);
     }//bullet_hit_score
 
     /// <summary>
