@@ -19,7 +19,7 @@ public class Battle_UI : MonoBehaviour
     public GameObject battle_ConnectUI_panel;
     private float matchTime;
 
-    private float statusChangeTiemNote;
+    private float statusChangeTimeNote;
     private float waitMatchTime = 1;
 
     void Start()
@@ -62,7 +62,7 @@ public class Battle_UI : MonoBehaviour
     void SetStatus(BattleStatus setStatus)
     {
         // Every transition restamps this, so each timed state counts seconds from its own entry.
-        statusChangeTiemNote = Time.time;
+        statusChangeTimeNote = Time.time;
         switch (setStatus)
         {
 
@@ -131,10 +131,10 @@ public class Battle_UI : MonoBehaviour
                 break;
             case BattleStatus.MatchPlayer:
                 //配對時間
-                matchTime = Time.time - statusChangeTiemNote;
+                matchTime = Time.time - statusChangeTimeNote;
                 // waitMatchTime is a random 3 to 10 seconds set on entering MatchPlayer, so 4.2
                 // switches to Matched once 4.2 s have elapsed.
-                if (Time.time - statusChangeTiemNote >= waitMatchTime)
+                if (Time.time - statusChangeTimeNote >= waitMatchTime)
                 {
                     SetStatus(BattleStatus.Matched);
                 }
@@ -144,7 +144,7 @@ public class Battle_UI : MonoBehaviour
                 break;
             case BattleStatus.Matched:
                 //配對完成後1秒載入頭像動畫
-                if (Time.time - statusChangeTiemNote >=1)
+                if (Time.time - statusChangeTimeNote >=1)
                 {
                     SetStatus(BattleStatus.InitData);
                 }

@@ -71,7 +71,7 @@ public class InGameGUI : MonoBehaviour {
 	public GameObject oppnent_round_panel;
 	public GameObject turn_missed_panel;
 	public GameObject shoot_btn;
-	int temp_oppnent_gun;
+	int oppnent_gun;
 	int current_gun;
 	int level_rank_reward;
 	public GameObject adv_obj;
@@ -171,7 +171,7 @@ public class InGameGUI : MonoBehaviour {
 			battle_oppnent_image.sprite = game_data.Instance.oplayer_image;
 			// The opponent's gun is 1, 2 or 3, since the upper bound of Random.Range for ints is
 			// exclusive.
-			temp_oppnent_gun = Random.Range (1, 4);
+			oppnent_gun = Random.Range (1, 4);
 			current_gun = game_data.Instance.get_ist_weapon_no ();
 		}
 		Wind.instance.onWindUpdate += OnWindUpdate;
@@ -412,12 +412,12 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 	/// is still short.
 	/// </summary>
 	public void check_targets_remain() {
-		GameObject[] temp_remain_obj = GameObject.FindGameObjectsWithTag ("shooting_target");
+		GameObject[] targets = GameObject.FindGameObjectsWithTag ("shooting_target");
 		if (gameMode == 1) {
 			//Do nothing
 		}
  else
-		if (temp_remain_obj.Length <= 0 && total_score_req > current_score) {
+		if (targets.Length <= 0 && total_score_req > current_score) {
 			GameObject.FindGameObjectWithTag ("player_switcher").GetComponent<player_switcher> ().switch_to_3rd_person ();
 			manager_script.game_lost_called ();
 		}
@@ -473,7 +473,7 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 			remain_round++;
 			Wind.instance.UpdateWind();
 			if (remain_round % 2 == 0) {
-				GameObject.FindGameObjectWithTag ("Player").GetComponent<GunHanddle> ().SwitchGun (temp_oppnent_gun);
+				GameObject.FindGameObjectWithTag ("Player").GetComponent<GunHanddle> ().SwitchGun (oppnent_gun);
 			} else {
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<GunHanddle> ().SwitchGun (current_gun);
 			}
@@ -679,22 +679,22 @@ if (!PlayerPrefs.HasKey ("video_watched")) {
 		yield return new WaitForSeconds (2f);
 		pop_up_lost_or_win.SetActive(false);
 		battle_end_panel.SetActive(true);
-		int temp_rank_value = 0;
+		int rank_points = 0;
 		// Battle rank points are 8 for a win, 4 for a tie and 0 for a loss.
 		if(playerRoundScore > aiRoundScore)		            
 		{
-			temp_rank_value = 8;
+			rank_points = 8;
 			battle_win_text.SetActive(true);
 		}else if (aiRoundScore > playerRoundScore)
 		{
 			battle_lost_text.SetActive(true);
 		}else
 		{
-			temp_rank_value = 4;
+			rank_points = 4;
 			battle_draw_text.SetActive(true);
 		}
 		level_rank_reward = PlayerPrefs.GetInt("rank_value");
-		level_rank_reward = level_rank_reward + temp_rank_value;
+		level_rank_reward = level_rank_reward + rank_points;
 		PlayerPrefs.SetInt("rank_value", level_rank_reward);
 		StartCoroutine(check_for_rank());
 		StartCoroutine (check_is_heyzap_avail ());

@@ -32,9 +32,9 @@ public class cal_board_score : MonoBehaviour {
     }//cal_distances
 
     public int get_scores(Vector3 hit_position) {
-        int temp = 0;
-        int var_len = distance_trans.Length;
-        var_len = var_len - 1;
+        int score = 0;
+        int ring = distance_trans.Length;
+        ring = ring - 1;
         float distance_to_center = Vector3.Distance(hit_position, center_trans.position);
 
 
@@ -42,16 +42,16 @@ public class cal_board_score : MonoBehaviour {
         // each smaller ring that still contains the hit, and the loop stops at the first ring that
         // does not. For example, with 10 rings, a hit inside ring 3 but not ring 2 scores 8. A
         // miss scores 0.
-        for (; var_len >= 0; var_len--) {
-            if (distance_to_center <= distances[var_len]) {
-                temp = 11 - var_len;
+        for (; ring >= 0; ring--) {
+            if (distance_to_center <= distances[ring]) {
+                score = 11 - ring;
             }
             else {
-                var_len = 0;
+                ring = 0;
             }
         }//final for
 
-        return temp;
+        return score;
     }//final get_scores
 
 

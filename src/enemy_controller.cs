@@ -225,21 +225,21 @@ public class enemy_controller : MonoBehaviour {
     void OnTriggerEnter (Collider other){
         if (other.CompareTag("Bullet")){
 
-            Damage damage_is = other.gameObject.GetComponent<Damage>();
-            if (damage_is != null) {
-                health_value = health_value - damage_is.Damage;
+            Damage bullet_damage = other.gameObject.GetComponent<Damage>();
+            if (bullet_damage != null) {
+                health_value = health_value - bullet_damage.Damage;
                 health_dis_contrl.SendMessage("change_health", health_value);
                 // Damage above 80 counts as a missile. Every other live soldier is sent explode
                 // with this position and decides by distance whether it is hit.
-                if (damage_is.Damage > 80) { 
+                if (bullet_damage.Damage > 80) { 
                     //explosion damage , means killed by a missile 
                     //then apply this damage to all other soldiers 
-                    var temp_soldiers = GameObject.FindGameObjectsWithTag("enemy_soldier");
-                    if (temp_soldiers.Length > 0) { 
-                        foreach(GameObject var_sol in temp_soldiers) { 
-                            if (var_sol != null && var_sol != this.gameObject) { 
+                    var soldiers = GameObject.FindGameObjectsWithTag("enemy_soldier");
+                    if (soldiers.Length > 0) { 
+                        foreach(GameObject soldier in soldiers) { 
+                            if (soldier != null && soldier != this.gameObject) { 
                                 //make it also fly
-                                var_sol.SendMessage("explode" , this.transform.position);
+                                soldier.SendMessage("explode" , this.transform.position);
                             }
                         }//final foreach  
                     }//final if

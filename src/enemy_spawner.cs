@@ -89,10 +89,10 @@ public class enemy_spawner : MonoBehaviour {
         {
             counter = counter + 1;
             if (counter >= 5) {
-                var var_arr_temp = GameObject.FindGameObjectsWithTag("enemy_soldier");
+                var soldiers = GameObject.FindGameObjectsWithTag("enemy_soldier");
                 // min_enemies is 0, so the next wave waits until every live soldier is dead or
                 // retagged.
-                if (var_arr_temp.Length <= min_enemies) {
+                if (soldiers.Length <= min_enemies) {
                     //create more enemies 
                     number_to_generate = Random.Range(3, max_of_wave);
                     start_rand = Random.Range(0, max_start_pos);
@@ -108,8 +108,8 @@ public class enemy_spawner : MonoBehaviour {
         {
             if (number_to_generate > 0)
             {
-                GameObject var_generate = Instantiate(enemy_soldier_prefab, start_positions_script.array_enemy_pos[start_rand].position, Quaternion.identity);
-                var_generate.SendMessage("my_spawn_id", start_rand);
+                GameObject soldier = Instantiate(enemy_soldier_prefab, start_positions_script.array_enemy_pos[start_rand].position, Quaternion.identity);
+                soldier.SendMessage("my_spawn_id", start_rand);
                 start_rand = start_rand + 1;
                 number_to_generate = number_to_generate -1;
                 // Spawn points are used in order and wrap back to the first.

@@ -70,8 +70,8 @@ public class enemy_weapon_controller : MonoBehaviour {
                 counter = 0;
                 // The distance is taken from the root object, so this script can sit on a child
                 // weapon. The check runs every fifth frame.
-                float var_distance = Vector3.Distance(player.transform.position, transform.root.gameObject.transform.position);
-                if (var_distance < min_distance) {
+                float distance = Vector3.Distance(player.transform.position, transform.root.gameObject.transform.position);
+                if (distance < min_distance) {
                     //can fire 
                     can_fire = true;
                 }

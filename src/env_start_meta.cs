@@ -33,31 +33,31 @@ public class env_start_meta : MonoBehaviour {
 
     public Light dir_light;
 
-    private float fog_intial_value = 0.00025f;
+    private float fog_initial_value = 0.00025f;
     private float fog_final_value = 0.0008f;
 
 	// Use this for initialization
 	void Start () {
 
-        int temp_val = Random.Range(0, skyboxes.Length);
+        int index = Random.Range(0, skyboxes.Length);
 
         
 
         if (start_effects_type == start_effects.random) {
             //simple random effect is applied 
-            if (skyboxes[temp_val] != null)
+            if (skyboxes[index] != null)
             {
-                RenderSettings.skybox = skyboxes[temp_val];
+                RenderSettings.skybox = skyboxes[index];
             }
-            RenderSettings.ambientLight = ambient_color[temp_val];
+            RenderSettings.ambientLight = ambient_color[index];
 
             if (fog_value == fog_checker.use_fog) { 
-                RenderSettings.fogColor = ambient_color[temp_val];
-                RenderSettings.fogDensity = Random.Range(fog_intial_value, fog_final_value);
+                RenderSettings.fogColor = ambient_color[index];
+                RenderSettings.fogDensity = Random.Range(fog_initial_value, fog_final_value);
 
                 if (GameObject.FindGameObjectWithTag("env") != null) {
                     if (GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog) {
-                        RenderSettings.fogDensity = fog_intial_value;
+                        RenderSettings.fogDensity = fog_initial_value;
                     }
                 }//final 
             }
@@ -65,26 +65,26 @@ public class env_start_meta : MonoBehaviour {
         else if (start_effects_type == start_effects.random_after ) {
             //random effect will be applied , only after some number 
             if (GameManager.level_no <= random_after_no && GameManager.level_no < public_seq_array.Length && public_seq_array[GameManager.level_no] != -1){
-                temp_val = public_seq_array[GameManager.level_no];
+                index = public_seq_array[GameManager.level_no];
             }
-            if (skyboxes[temp_val] != null) {
-                RenderSettings.skybox = skyboxes[temp_val];
+            if (skyboxes[index] != null) {
+                RenderSettings.skybox = skyboxes[index];
             }
-            RenderSettings.ambientLight = ambient_color[temp_val];
+            RenderSettings.ambientLight = ambient_color[index];
             if (dir_light != null) { 
                 // The directional light is tinted in random_after mode only.
-                dir_light.color = ambient_color[temp_val];
+                dir_light.color = ambient_color[index];
             }
 
             if (fog_value == fog_checker.use_fog){
-                RenderSettings.fogColor = ambient_color[temp_val];
-                RenderSettings.fogDensity = Random.Range(fog_intial_value, fog_final_value);
+                RenderSettings.fogColor = ambient_color[index];
+                RenderSettings.fogDensity = Random.Range(fog_initial_value, fog_final_value);
 
                 if (GameObject.FindGameObjectWithTag("env") != null)
                 {
                     if (GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
                     {
-                        RenderSettings.fogDensity = fog_intial_value;
+                        RenderSettings.fogDensity = fog_initial_value;
                     }
                 }//final 
             }
@@ -94,18 +94,18 @@ public class env_start_meta : MonoBehaviour {
             if (GameManager.level_no < public_seq_array.Length) {
                 // An entry of -1 keeps the random pick for that level.
                 if (public_seq_array[GameManager.level_no] != -1) { 
-                    temp_val = public_seq_array[GameManager.level_no];
+                    index = public_seq_array[GameManager.level_no];
                 }
             }
-            if (skyboxes[temp_val] != null)
+            if (skyboxes[index] != null)
             {
-                RenderSettings.skybox = skyboxes[temp_val];
+                RenderSettings.skybox = skyboxes[index];
             }
-            RenderSettings.ambientLight = ambient_color[temp_val];
+            RenderSettings.ambientLight = ambient_color[index];
 
             if (fog_value == fog_checker.use_fog){
-                RenderSettings.fogColor = ambient_color[temp_val];
-                RenderSettings.fogDensity = Random.Range(fog_intial_value, fog_final_value);
+                RenderSettings.fogColor = ambient_color[index];
+                RenderSettings.fogDensity = Random.Range(fog_initial_value, fog_final_value);
             }
 
         }//public_seq
@@ -117,7 +117,7 @@ public class env_start_meta : MonoBehaviour {
     public void fog_settings() {
         if (fog_value == fog_checker.use_fog)
         {
-            RenderSettings.fogDensity = Random.Range(fog_intial_value, fog_final_value);
+            RenderSettings.fogDensity = Random.Range(fog_initial_value, fog_final_value);
         }
     }
 

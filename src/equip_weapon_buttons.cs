@@ -77,8 +77,8 @@ public class equip_weapon_buttons : MonoBehaviour {
     public void set_data_values()
     {
         // This expects a weapon_selection object to be present in the scene.
-        var var_temp = FindObjectOfType(typeof(weapon_selection)) as weapon_selection;
-        var_temp.SendMessage("set_game_data_values");
+        var selection = FindObjectOfType(typeof(weapon_selection)) as weapon_selection;
+        selection.SendMessage("set_game_data_values");
     }//final 
 
     public void get_weapons_number() {

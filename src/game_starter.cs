@@ -75,11 +75,11 @@ public class game_starter : MonoBehaviour
                 {
                     if (num >= 0 && num < prefabs_enemy_objs.Length)
                     {
-                        GameObject temp2 = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
+                        GameObject enemy = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
                         // Only prefab 0 is told its spawn index.
                         if (num == 0)
                         {
-                            temp2.SendMessage("my_spawn_id", counter);
+                            enemy.SendMessage("my_spawn_id", counter);
                         }
                         counter++;
                     }
@@ -122,10 +122,10 @@ public class game_starter : MonoBehaviour
                 {
                     if (num >= 0 && num < prefabs_enemy_objs.Length)
                     {
-                        GameObject temp2 = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
+                        GameObject enemy = Instantiate(prefabs_enemy_objs[num], pos_script.array_enemy_pos[counter].position, Quaternion.identity);
                         if (num == 0)
                         {
-                            temp2.SendMessage("my_spawn_id", counter);
+                            enemy.SendMessage("my_spawn_id", counter);
                         }
                         counter++;
                     }

@@ -35,10 +35,10 @@ public class guided_golden_shot:MonoBehaviour
             return;
         }
         is_auto_shot = true;
-        base.StartCoroutine(this.play_the_atuo_action(obj_to_shot));
+        base.StartCoroutine(this.play_the_auto_action(obj_to_shot));
     }
 
-    private IEnumerator play_the_atuo_action(GameObject target_obj)
+    private IEnumerator play_the_auto_action(GameObject target_obj)
     {
         yield return new WaitForSeconds(0.1f);
         MouseLook touch_script = this.player.GetComponent<MouseLook>();

@@ -96,10 +96,10 @@ public class guided_golden_shot_AI:MonoBehaviour
     public void play_golden_shot(GameObject target_obj)
     {
         is_auto_shot = true;
-        base.StartCoroutine(this.play_the_atuo_action(target_obj));
+        base.StartCoroutine(this.play_the_auto_action(target_obj));
     }
 
-    private IEnumerator play_the_atuo_action(GameObject target_obj)
+    private IEnumerator play_the_auto_action(GameObject target_obj)
     {
         if(player!=null){
 			mouse_look_script = player.GetComponent<MouseLook>();

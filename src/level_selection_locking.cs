@@ -110,11 +110,11 @@ public class level_selection_locking : MonoBehaviour {
 		{
 			GameManager gmhandler=FindObjectOfType(typeof(GameManager))as GameManager;
 
-			bool success=gmhandler.is_game_ended();
+			bool game_ended=gmhandler.is_game_ended();
 
 			// A finished game reloads the current scene; otherwise the panel just closes and play
 			// resumes.
-			if(success)  // load current scene
+			if(game_ended)  // load current scene
 			{
 				gameObject.SetActive(false);
 				loading_panel.SetActive(true);

@@ -287,9 +287,9 @@ public class main_menu_1 : MonoBehaviour {
 	/// Button 0 loads the first level straight away; other buttons open level selection for mission
 	/// (button - 1).
 	/// </summary>
-	public void mission_btn_pressed(int mission_no1){
+	public void mission_btn_pressed(int button_no){
 		banner_panel.SendMessage ("screen_change", SendMessageOptions.DontRequireReceiver);
-		if (mission_no1 == 0) {
+		if (button_no == 0) {
 			if (tut_manager_for_main_menu.is_tut_running) {
 				GameObject.FindGameObjectWithTag ("tut_manager_for_main_menu").SendMessage ("mission_Btn");
 			}
@@ -301,7 +301,7 @@ public class main_menu_1 : MonoBehaviour {
 
 		} else {
 			// Buttons are one-based past 0, so button 2 selects mission index 1.
-			mission_no = mission_no1-1;
+			mission_no = button_no-1;
 
 			mission_selection_panel.SetActive (false);
 			level_selection_panel.SetActive (true);

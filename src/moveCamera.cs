@@ -5,11 +5,11 @@ public class moveCamera : MonoBehaviour {
 	public float speed = 1.5f;
 	private bool start_move;
 	private ScopeNew scopeNewPos;
-	private rotating rotatingGameobjectClass;
+	private rotating rotating_script;
 	Transform target;
 	void OnEnable () {
 		transform.position = zooming_position [0].position;
-		rotatingGameobjectClass = GameObject.FindGameObjectWithTag ("weapon").GetComponent<rotating> ();
+		rotating_script = GameObject.FindGameObjectWithTag ("weapon").GetComponent<rotating> ();
 	}
 
 	void Update () {
@@ -23,20 +23,20 @@ public class moveCamera : MonoBehaviour {
 	/// Index 1, 2 or 3 opens an upgrade view and stops the weapon turning; any other index returns
 	/// to the overview.
 	/// </summary>
-	public void new_target_is(int temp_num)
+	public void new_target_is(int target_no)
 	{
 
-		target = zooming_position [temp_num];
+		target = zooming_position [target_no];
 		start_move = true;
-		if (temp_num == 1) {
-			rotatingGameobjectClass.isrotating = false;
+		if (target_no == 1) {
+			rotating_script.isrotating = false;
 			GameObject.Find ("zoom").SendMessage ("zoom_pressed");
-		} else if (temp_num == 2) {
+		} else if (target_no == 2) {
 			
-			rotatingGameobjectClass.isrotating = false;
+			rotating_script.isrotating = false;
 			GameObject.Find("stabilizer").SendMessage("stab_pressed");
-		} else if (temp_num == 3) {
-			rotatingGameobjectClass.isrotating = false;
+		} else if (target_no == 3) {
+			rotating_script.isrotating = false;
 			GameObject.Find("Clip_size").SendMessage("clip_pressed");
 		} else {
 			GameObject.FindGameObjectWithTag ("upgrade_gun").GetComponent<buttons_on_off> ().all_active_btns ();
@@ -47,7 +47,7 @@ public class moveCamera : MonoBehaviour {
 			}else if(inventory.is_clip){
 				GameObject.Find("Clip_size").SendMessage("back_from_all");
 			}
-			rotatingGameobjectClass.isrotating = true;
+			rotating_script.isrotating = true;
 		}
 	}
 }

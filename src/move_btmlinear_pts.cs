@@ -114,25 +114,25 @@ public class move_btmlinear_pts : MonoBehaviour {
     {
 
         int local_index = 0;
-        float temp_distance = 50000f;
-        int temp_near_index = 1;
+        float min_distance = 50000f;
+        int nearest_index = 1;
 
         foreach (Transform var_transform in moving_pts)
         {
-            float temp_val = Vector3.Distance(transform.position, var_transform.position);
+            float distance = Vector3.Distance(transform.position, var_transform.position);
 
             // Index 0 is the container, so it is never chosen. With a single child, index 1 is
             // used.
-            if (temp_val < temp_distance && local_index !=0 )
+            if (distance < min_distance && local_index !=0 )
             {
-                temp_distance = temp_val;
-                temp_near_index = local_index;
+                min_distance = distance;
+                nearest_index = local_index;
             }
             local_index = local_index + 1;
 
         }//final foreach 
 
-        current_pt = temp_near_index;
+        current_pt = nearest_index;
 
         current_target = moving_pts[current_pt];
         if (can_upward_move)

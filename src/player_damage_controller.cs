@@ -16,15 +16,15 @@ public class player_damage_controller : MonoBehaviour {
 	void Start () {
 		// A missing key reads as 0, so armour 0 counts as selected; -1 means none. Armour n starts
 		// damage at -(100+20n): n=2 gives -140, so 240 damage kills.
-		int temp_armour = PlayerPrefs.GetInt ("armour_selected");
-		if (temp_armour!=-1) {
-			overall_damage = 0f-(100+(temp_armour*20));
-			int get_Sheilds = PlayerPrefs.GetInt("shield_"+temp_armour.ToString());
-			get_Sheilds--;
-			if(get_Sheilds>=0){
-				PlayerPrefs.SetInt("shield_"+temp_armour.ToString(),get_Sheilds);
+		int armour = PlayerPrefs.GetInt ("armour_selected");
+		if (armour!=-1) {
+			overall_damage = 0f-(100+(armour*20));
+			int shields = PlayerPrefs.GetInt("shield_"+armour.ToString());
+			shields--;
+			if(shields>=0){
+				PlayerPrefs.SetInt("shield_"+armour.ToString(),shields);
 			}else{
-				PlayerPrefs.SetInt("shield_"+temp_armour.ToString(),0);
+				PlayerPrefs.SetInt("shield_"+armour.ToString(),0);
 			}
 			// The selection is used once: one shield is spent (not below 0) and the choice is
 			// cleared.

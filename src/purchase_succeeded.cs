@@ -54,9 +54,9 @@ public class purchase_succeeded : MonoBehaviour {
 
 	public void set_coins_value(int value)
 	{
-		int get_coins_value = PlayerPrefs.GetInt ("total_coins");
-		get_coins_value += value;
-		PlayerPrefs.SetInt ("total_coins", get_coins_value);
+		int total_coins = PlayerPrefs.GetInt ("total_coins");
+		total_coins += value;
+		PlayerPrefs.SetInt ("total_coins", total_coins);
 		// Scene 0 tells the main camera, scene 1 the ingamegui object; other scenes only save the
 		// new total.
 		switch (scene_no) {

@@ -37,16 +37,16 @@ public class read_date : MonoBehaviour
     /// </summary>
     public void compare_to_release()
     {
-        bool tempCheck = false;
+        bool released = false;
         if (year > expected_year)
         {
-            tempCheck = true;
+            released = true;
         }
         else if (month > expected_month)
         {
             if (year >= expected_year)
             {
-                tempCheck = true;
+                released = true;
             }
         }
         else if (date >= expected_date)
@@ -55,12 +55,12 @@ public class read_date : MonoBehaviour
             {
                 if (year >= expected_year)
                 {
-                    tempCheck = true;
+                    released = true;
                 }
             }
         }
 
-        if (tempCheck)
+        if (released)
         {
             dev_release = true;
             PlayerPrefs.SetInt("dev_rel", 1);

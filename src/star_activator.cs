@@ -10,11 +10,11 @@ public class star_activator : MonoBehaviour {
     /// </summary>
     public void activate_stars(int max_stars)
     {
-        int circular_loop = 1;
+        int star_no = 1;
 
         foreach ( GameObject s in stars )
         {
-            if ( circular_loop <= max_stars )
+            if ( star_no <= max_stars )
             {
                 s.SetActive(true);
             }
@@ -23,7 +23,7 @@ public class star_activator : MonoBehaviour {
                 s.SetActive(false);
             }
 
-            circular_loop++;
+            star_no++;
         }  
     }
 }

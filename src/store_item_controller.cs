@@ -74,8 +74,8 @@ public class store_item_controller : MonoBehaviour
         // is held.
         if (air_strike_count > 0)
         {
-            guided_golden_shot tempScript = FindObjectOfType(typeof(guided_golden_shot)) as guided_golden_shot;
-            tempScript.play_golden_shot();
+            guided_golden_shot golden_shot = FindObjectOfType(typeof(guided_golden_shot)) as guided_golden_shot;
+            golden_shot.play_golden_shot();
             Instantiate(jet);
             consume_air_strike();
         }        

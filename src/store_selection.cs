@@ -148,11 +148,11 @@ public class store_selection : MonoBehaviour
         // until play resumes. It also plays when the purchase is refused.
         Invoke("off_animation", 1f);
         //Get the items and price information from reference thing
-        purchase_meta temp = obj_clicked.GetComponent<purchase_meta>();
+        purchase_meta meta = obj_clicked.GetComponent<purchase_meta>();
         // Quantity and price come from the clicked button's purchase_meta. A button without one
         // throws here.
-        int no_of_items = temp.number_of_items;
-        int price = temp.price;
+        int no_of_items = meta.number_of_items;
+        int price = meta.price;
         //Get the total number of coins
         total_coins = PlayerPrefs.GetInt("total_coins");
         //Chaeck whether player has enough money to buy
@@ -205,9 +205,9 @@ public class store_selection : MonoBehaviour
         auto_aim_effect.SetActive(true);
         Invoke("off_animation", 1f);
         //Get the items and price information from reference thing
-        purchase_meta temp = obj_clicked.GetComponent<purchase_meta>();
-        int no_of_items = temp.number_of_items;
-        int price = temp.price;
+        purchase_meta meta = obj_clicked.GetComponent<purchase_meta>();
+        int no_of_items = meta.number_of_items;
+        int price = meta.price;
         //Get the total number of coins
         total_coins = PlayerPrefs.GetInt("total_coins");
         //Chaeck whether player has enough money to buy
@@ -344,23 +344,23 @@ public class store_selection : MonoBehaviour
         total_air_strike_pack = PlayerPrefs.GetInt("air_strike_count");
         // FindObjectsOfType returns active objects only, so hidden count labels keep old values
         // until they are shown and refreshed again.
-        show_values[] array_use =
+        show_values[] labels =
                 FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values temp_use in array_use)
+        foreach (show_values label in labels)
         {
-            temp_use.show();
+            label.show();
         }
         //Additional Work:Apply updates on shop item controller if it is there
         if (is_game_play)
         {
             // In gameplay this assumes a store_item_controller exists; without one the next call
             // throws.
-            store_item_controller temp_contoller1 =
+            store_item_controller item_controller =
                 FindObjectOfType(typeof(store_item_controller))
                 as store_item_controller;
             //get the value from equipped items reference
             //Equipped items
-            temp_contoller1.calculate_variable_values();
+            item_controller.calculate_variable_values();
         }
     }
 
@@ -503,11 +503,11 @@ public class store_selection : MonoBehaviour
     /// <summary>
     /// Opens the store_panel_no
     /// </summary>
-    /// <param name="temp">The object.</param>
-    public void open_store_panel_no(int temp)
+    /// <param name="panel_no">The panel number.</param>
+    public void open_store_panel_no(int panel_no)
     {
         //Set the item reference
-        panel_to_activate = temp;
+        panel_to_activate = panel_no;
 
         //First disable all scrool views
         foreach (GameObject panel in store_item)
@@ -550,11 +550,11 @@ public class store_selection : MonoBehaviour
     /// <summary>
     /// Shows the data_of_auto_aim_no.
     /// </summary>
-    /// <param name="temp">The object.</param>
-    public void show_data_of_auto_aim_no(int temp)
+    /// <param name="panel_no">The panel number.</param>
+    public void show_data_of_auto_aim_no(int panel_no)
     {
         //Set the item reference
-        panel_to_activate = temp;
+        panel_to_activate = panel_no;
         //First disable all scrool views
         foreach (GameObject panel in auto_aim_item)
         {
@@ -591,18 +591,18 @@ public class store_selection : MonoBehaviour
     /// <summary>
     /// Shows the data_of_stab_no.
     /// </summary>
-    /// <param name="temp">The object.</param>
-    public void show_data_of_stab_no(int temp)
+    /// <param name="panel_no">The panel number.</param>
+    public void show_data_of_stab_no(int panel_no)
     {
         //Set the item reference
-        panel_to_activate = temp;
+        panel_to_activate = panel_no;
         //First disable all scrool views
         foreach (GameObject panel in stab_item)
         {
             panel.SetActive(false);
         }
 
-        // Any out-of-range temp throws after the previous panels are already hidden.
+        // Any out-of-range panel_no throws after the previous panels are already hidden.
         stab_item[panel_to_activate].SetActive(true);
 
         //click sound

@@ -5,7 +5,7 @@ using UnityEngine;
 /// units per second.
 /// </summary>
 public class testing1 : MonoBehaviour {
-	float intial_x;
+	float initial_x;
 	float start_x;
 	float final_x;
 	bool flag_reached=false;
@@ -16,9 +16,9 @@ public class testing1 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		intial_x = this.transform.position.x;
-		start_x = intial_x - 3;
-		final_x = intial_x + 3;
+		initial_x = this.transform.position.x;
+		start_x = initial_x - 3;
+		final_x = initial_x + 3;
 		start = new Vector3 (start_x,this.transform.position.y,this.transform.position.z);
 		end = new Vector3(final_x,this.transform.position.y,this.transform.position.z);
 	}
