@@ -5,7 +5,7 @@ using UnityEngine.Purchasing;
 using Xunit;
 using static Play;
 
-// Jobs 8 (coin packs, remove-ads) and 9 (ads), through the host's "main_menu" scene as a user does.
+// Coin packs, remove-ads and ads, through the host's "main_menu" scene as a user does.
 // The billing stand-in refuses every purchase; only UnityPurchasing.PayNextPurchase() pays one.
 public class AdsTests {
 	// A returning player with coins, on a prefs file of its own.

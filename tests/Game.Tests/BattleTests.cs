@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Job 19: a battle against the computer opponent, from the menu's matchmaking into scene "1".
+// A battle against the computer opponent, from the menu's matchmaking into scene "1".
 public class BattleTests {
 	static string Run(string command) { return Host.Run(command); }
 	static void TickUntil(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) Run("tick 0.25"); Assert.True(done()); }

@@ -7,7 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The game-scene jobs (13-18, 20), played through the host's scene "1" as a user does.
+// The game scene (campaign levels, enemies, items, pause and sound), played through the host's
+// scene "1" as a user does.
 public class GameSceneTests : IDisposable {
 	readonly string prefs = NewPrefs("game");
 	// No script failed on the way (the host logs a script's exception and goes on).

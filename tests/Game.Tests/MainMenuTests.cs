@@ -7,7 +7,9 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The main-menu jobs (1-7, 10-12), played through the host's "main_menu" scene as a user does.
+// The main menu (first and returning launch, settings, missions and levels, weapons, upgrades,
+// store, links and share, tutorial, battle matchmaking), played through the host's "main_menu"
+// scene as a user does.
 public class MainMenuTests {
 	static string NewPrefs() { return Play.NewPrefs("menu"); }
 	static string Returning(int coins = 10) { return Play.Returning("menu", coins); }
